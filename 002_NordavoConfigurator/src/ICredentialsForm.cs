@@ -1,0 +1,12 @@
+using System;
+
+namespace Nordavo.Configurator
+{
+    public interface ICredentialsForm : IDisposable
+    {
+        bool Disposing { get; }
+        ModemSettings ModemSettings { get; }
+        void ShowDialog(ModemSettings connectionSettings);
+        bool ShowDialogResult { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using Nordavo.Configurator.Settings;
+
+namespace Nordavo.Configurator
+{
+    public interface IFonConfigurator
+    {
+        void SetFonConfiguration(bool enable);
+        string GetFonRegistrationUrl();
+    }
+}

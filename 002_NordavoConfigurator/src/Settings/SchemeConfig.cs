@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using Nordavo.Shared.Xml;
+
+namespace Nordavo.Configurator.Settings
+{
+    [Serializable]
+    public class SchemeConfig
+    {
+        [XmlArrayItem(Type = typeof(StepConfig))]
+        public List<StepConfig> SchemeSteps { get; set; }
+
+        [XmlArrayItem(Type = typeof(StepConfig))]
+        public List<StepConfig> SchemeErrors { get; set; }
+        public SchemeConfig Clone()
+        {
+            var schemeConfigClone = new SchemeConfig()
+                                    {
+                                        SchemeSteps = new List<StepConfig>(),
+                                        SchemeErrors = new List<StepConfig>(),
+                                    };
+            schemeConfigClone.SchemeSteps.AddRange(SchemeSteps);
+            schemeConfigClone.SchemeErrors.AddRange(SchemeErrors);
+            return schemeConfigClone;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Nordavo.WizardEngine
+{
+    public class AllowCloseStateEventArgs : EventArgs
+    {
+        public AllowClose AllowClose { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Nordavo.WizardEngine.Presenters
+{
+    public class DescriptionChangedEventArgs : EventArgs
+    {
+        public String Description { get; set; }
+    }
+}

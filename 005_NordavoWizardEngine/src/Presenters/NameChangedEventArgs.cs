@@ -1,0 +1,9 @@
+using System;
+
+namespace Nordavo.WizardEngine.Presenters
+{
+    public class NameChangedEventArgs : EventArgs
+    {
+        public String Name { get; set; }
+    }
+}
