@@ -75,9 +75,9 @@ namespace Nordavo.Configurator
         {
             ReportBase report = new ReportBase();
             TestEthernet(askCredentials);
-            report.AddOrChangeItem("ModemConnection", Status.AllRight);
-            report.AddOrChangeItem("ModemDetection", Status.AllRight);
-            report.AddOrChangeItem("ModemAuthorization", Status.AllRight);
+            report.AddOrChangeItem("ModemConnection", Status.Successfully);
+            report.AddOrChangeItem("ModemDetection", Status.Successfully);
+            report.AddOrChangeItem("ModemAuthorization", Status.Successfully);
             
             if (!string.IsNullOrEmpty(firmwareVerion))
             {
@@ -90,7 +90,7 @@ namespace Nordavo.Configurator
         {
             ReportBase report = new ReportBase();
             Status status = TestDSL();
-            if (status != Status.AllRight)
+            if (status != Status.Successfully)
             {
                 _log.Info("First DslConnection test failed ");
                 Thread.Sleep(20000);
@@ -104,7 +104,7 @@ namespace Nordavo.Configurator
         {
             ReportBase report = new ReportBase();
             Status status = TestPPPoE();
-            if (status != Status.AllRight)
+            if (status != Status.Successfully)
             {
                 _log.Info("First PppoeConnection test failed ");
                 Thread.Sleep(20000);

@@ -135,9 +135,9 @@ namespace Nordavo.Configurator
             // three OK entries are added only after it returns.
             var modemState = new ReportBase();
             this.TestEthernet(askCredentials);
-            modemState.AddOrChangeItem("ModemConnection", Status.OK);
-            modemState.AddOrChangeItem("ModemDetection", Status.OK);
-            modemState.AddOrChangeItem("ModemAuthorization", Status.OK);
+            modemState.AddOrChangeItem("ModemConnection", Status.Successfully);
+            modemState.AddOrChangeItem("ModemDetection", Status.Successfully);
+            modemState.AddOrChangeItem("ModemAuthorization", Status.Successfully);
             // Skipped when empty so the report has no blank firmware entry.
             if (!string.IsNullOrEmpty(this.firmwareVerion))
             {
@@ -159,7 +159,7 @@ namespace Nordavo.Configurator
 
             // One retry after 20 seconds gives a connection that is still coming up time to come
             // up; the result of the second test is reported whatever it is.
-            if (pppoeConnection != Status.OK)
+            if (pppoeConnection != Status.Successfully)
             {
                 _log.Info("First PppoeConnection test failed ");
                 // This blocks the calling thread for 20 seconds, so it should not be called on the
@@ -183,7 +183,7 @@ namespace Nordavo.Configurator
 
             // Same single retry after 20 seconds as for PPPoE; the worst case is two tests plus 20
             // seconds of waiting.
-            if (dslConnection != Status.OK)
+            if (dslConnection != Status.Successfully)
             {
                 _log.Info("First WanConnection test failed ");
                 System.Threading.Thread.Sleep(20000);

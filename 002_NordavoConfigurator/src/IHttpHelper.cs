@@ -7,7 +7,8 @@ namespace Nordavo.Configurator
         ConnectionSettings CurrentConnectionSettings { get; set; }
         string MakeHttpWebRequest(string url, string parameters, string method, bool askCredentials, int timeout, bool expectResponse);
         void MakeHttpWebRequest(string urlAndParams, bool expectResponse);
-        void MakeHttpWebRequest(string urlAndParams);
+        string MakeHttpWebRequest(string urlAndParams);
+        string MakeHttpWebRequest(string url, string parameter);
         string MakeHttpWebRequest(string url, string parameter, string method);
         string MakeHttpWebRequest(string url, string parameter, string method, bool askCredentials);
         string MakeHttpWebRequest(string url, string parameter, bool expectResponse);

@@ -472,17 +472,17 @@ namespace Nordavo.Configurator
             catch (ModemUnreachableException e)
             {
                 _log.Error(e.ToString());
-                SetMainDiagnosticParametrs(result, Status.Error, Status.N_A, Status.N_A, Status.N_A, Status.N_A);
+                SetMainDiagnosticParametrs(result, Status.Error, Status.Unknown, Status.Unknown, Status.Unknown, Status.Unknown);
             }
             catch (ModemAuthorizationException e)
             {
                 _log.Error(e.ToString());
-                SetMainDiagnosticParametrs(result, Status.OK, Status.Error, Status.N_A, Status.N_A, Status.N_A);
+                SetMainDiagnosticParametrs(result, Status.Successfully, Status.Error, Status.Unknown, Status.Unknown, Status.Unknown);
             }
             catch (UnknownModemDetectedException e)
             {
                 _log.Error(e.ToString());
-                SetMainDiagnosticParametrs(result, Status.OK, Status.OK, Status.Error, Status.N_A, Status.N_A);
+                SetMainDiagnosticParametrs(result, Status.Successfully, Status.Successfully, Status.Error, Status.Unknown, Status.Unknown);
             }
             result.AddOrChangeItem("ModemState\\Model", ModelName);
             result.AddOrChangeItem("ModemState\\Manufacturer", Manufacturer);
@@ -515,7 +515,7 @@ namespace Nordavo.Configurator
 
             // PPPoE is only queried when the line state reports OK; otherwise it is recorded as
             // Error without contacting the device.
-            if (result.GetValue<Status>("ModemLineState\\DslConnection") != Status.OK)
+            if (result.GetValue<Status>("ModemLineState\\DslConnection") != Status.Successfully)
             {
                 __log.Info("Test PPPoE - failed!");
                 subResult = new ReportBase();

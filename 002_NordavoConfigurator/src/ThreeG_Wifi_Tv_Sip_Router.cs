@@ -90,22 +90,22 @@ namespace Nordavo.Configurator
                  * поэтому при проверке 3G состояния необходимо отключить WAN */
                 Status pppoeStatus = result.ContainsKey("PppoeState\\PppoeConnection")
                                          ? result.GetValue<Status>("PppoeState\\PppoeConnection")
-                                         : Status.Wait;
+                                         : Status.Unknown;
                 // A key that the base diagnostics did not record counts as Wait, so no cable
                 // prompt is shown for it.
                 Status dslStatus = result.ContainsKey("ModemLineState\\DslConnection")
                                        ? result.GetValue<Status>("ModemLineState\\DslConnection")
-                                       : Status.Wait;
+                                       : Status.Unknown;
 
                 // PPPoE is checked before DSL. When both are up, the user is asked only once.
-                if (pppoeStatus == Status.True)
+                if (pppoeStatus == Status.Successfully)
                 {
                     MessageBox.Show(string.Format("Для диагностики услуги 3G-Backup Вам необходимо на время отсоединить от роутера провод {0} подключения.{1}{1}После отключения соответствующего провода нажмите кнопку OK для продолжения диагностики.", SelectedWanConnectionType == WanConnectionType.Adsl ? "ADSL" : "WAN Ethernet", Environment.NewLine), "Проверка наличия 3G подключения", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     // Waits 10 000 ms after the user presses OK, before the 3G state is read.
                     System.Threading.Thread.Sleep(10000);
                 }
                 /* Так же EVDO нельзя поднимать при запущенном ADSL */
-                else if (dslStatus == Status.True)
+                else if (dslStatus == Status.Successfully)
                 {
                     MessageBox.Show(string.Format("Для диагностики услуги 3G-Backup Вам необходимо на время отсоединить от роутера провод {0} подключения.{1}{1}После отключения соответствующего провода нажмите кнопку OK для продолжения диагностики.", SelectedWanConnectionType == WanConnectionType.Adsl ? "ADSL" : "WAN Ethernet", Environment.NewLine), "Проверка наличия EVDO подключения", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     System.Threading.Thread.Sleep(10000);
@@ -119,7 +119,7 @@ namespace Nordavo.Configurator
                 newStateMessage(result);
                 // The reconnect prompt appears only in the PPPoE case. After the DSL prompt no
                 // reconnect message is shown.
-                if (pppoeStatus == Status.True)
+                if (pppoeStatus == Status.Successfully)
                 {
                     MessageBox.Show(string.Format("Диагностика услуги 3G-Backup завершена, теперь Вам необходимо подключить к роутеру провод {0} подключения обратно.{1}{1}После подключения соответствующего провода нажмите кнопку OK для продолжения диагностики.", SelectedWanConnectionType == WanConnectionType.Adsl ? "ADSL" : "WAN Ethernet", Environment.NewLine), "Проверка наличия 3G подключения", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

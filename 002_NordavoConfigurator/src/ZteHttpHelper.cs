@@ -98,9 +98,14 @@ namespace Nordavo.Configurator
             MakeHttpWebRequest(urlAndParams, string.Empty, "GET", true, Properties.Settings.Default.RequestTimeout, expectResponse);
         }
 
-        public void MakeHttpWebRequest(string urlAndParams)
+        public string MakeHttpWebRequest(string urlAndParams)
         {
-            MakeHttpWebRequest(urlAndParams, string.Empty, "GET", true, Properties.Settings.Default.RequestTimeout, true);
+            return MakeHttpWebRequest(urlAndParams, string.Empty, "GET", true, Properties.Settings.Default.RequestTimeout, true);
+        }
+
+        public string MakeHttpWebRequest(string url, string parameter)
+        {
+            return MakeHttpWebRequest(url, parameter, "GET", true, Properties.Settings.Default.RequestTimeout, true);
         }
 
         public string MakeHttpWebRequest(string url, string parameter, string method)

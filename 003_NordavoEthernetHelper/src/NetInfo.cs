@@ -102,7 +102,7 @@ namespace Nordavo.EthernetHelper
                 System.Threading.Thread.Sleep(20000);
                 result = CheckHttpResource(_checkURL);
             }
-            setting.AddOrChangeItem("InternetConnection",  result ? Status.Ok : Status.NotReachable);
+            setting.AddOrChangeItem("InternetConnection",  result ? Status.Successfully : Status.Error);
             return setting;
         }
     }

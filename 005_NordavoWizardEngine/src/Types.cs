@@ -18,6 +18,8 @@ namespace Nordavo.WizardEngine
     {
         Configuration,
         ThreeG,
-        Update
+        Update,
+        FirstRun,
+        RediagnosticExit
     }
 }

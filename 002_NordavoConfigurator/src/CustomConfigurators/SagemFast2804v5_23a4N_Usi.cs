@@ -111,7 +111,7 @@ namespace Nordavo.Configurator.CustomConfigurators
             ReportBase threeGState = new ReportBase();
             Status threeGConnection = this.TestThreeG(wanConnectionType);
 
-            if (threeGConnection != Status.OK)
+            if (threeGConnection != Status.Successfully)
             {
                 _log.Info("First ThreeGConnection test failed ");
                 // One retry after 20 seconds, as in the base class state checks.
@@ -228,7 +228,7 @@ namespace Nordavo.Configurator.CustomConfigurators
                 return Status.Error;
             }
 
-            return Status.OK;
+            return Status.Successfully;
         }
         /// <summary>
         /// Сбрасывает устройство
@@ -348,7 +348,7 @@ namespace Nordavo.Configurator.CustomConfigurators
                 return Status.Error;
             }
 
-            return Status.OK;
+            return Status.Successfully;
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace Nordavo.Configurator.CustomConfigurators
             HtmlNode normalStateStatus = this._htmlDocument.DocumentNode.SelectSingleNode("//tr[contains(.,'Internet') or contains(.,'inet') or contains(.,'Inet') or contains(.,'pppoe_eth0') or contains(.,'pppoe_0_1_33') or contains(.,'pppoe_0_0_33')]/td[last()-1]");
             if (normalStateStatus != null && (normalStateStatus.InnerText == "Подсоединен" || normalStateStatus.InnerText == "Connected"))
             {
-                result = Status.OK;
+                result = Status.Successfully;
             }
 
             return result;

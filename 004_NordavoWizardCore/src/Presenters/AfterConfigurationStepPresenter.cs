@@ -21,7 +21,7 @@ namespace Nordavo.WizardCore.Presenters
                 BackButtonEnabled = false,
                 NextButtonEnabled = false
             });
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Disabled });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Deny });
 
             // Without an adapter description there is nothing to reset, so the application exits
             // at once.
@@ -56,7 +56,7 @@ namespace Nordavo.WizardCore.Presenters
             }
             // Closing is allowed without confirmation so the exit that follows is not held up by a
             // prompt.
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.EnabledWithoutConfirmation });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.AlwaysAllow });
             Environment.Exit(0);
         }
     }

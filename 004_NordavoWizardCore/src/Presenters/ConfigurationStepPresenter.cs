@@ -22,7 +22,7 @@ namespace Nordavo.WizardCore.Presenters
                 BackButtonEnabled = false,
                 NextButtonEnabled = false
             });
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Disabled });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Deny });
 
             // The view gets progress messages only while this run lasts; the callback detaches the
             // handler.
@@ -43,7 +43,7 @@ namespace Nordavo.WizardCore.Presenters
                 _log.Fatal(ex.ToString());
                 // If configuration fails, all settings are reset to Normal before the config is
                 // saved.
-                WizardContext.CurrentConfig.ModemInfo.SetAllSettings(SettingState.Normal);
+                WizardContext.CurrentConfig.ModemInfo.SetAllSettings(SettingState.Disable);
             }
             finally
             {
@@ -53,7 +53,7 @@ namespace Nordavo.WizardCore.Presenters
 
             // Manual diagnostic setups go to the diagnostic question instead of the default next
             // step.
-            if (WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType == ConfigurationType.ManualDiagnostic)
+            if (WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType == ConfigurationType.Bridge)
             {
                 NextStepId = "ManualDiagnosticStep";
             }
@@ -63,9 +63,9 @@ namespace Nordavo.WizardCore.Presenters
                 BackButtonEnabled = true,
                 NextButtonEnabled = true
             });
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Enabled });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Ask });
             // Advances by itself once configuration completes.
-            InvokeNavigateNext(new NavigateEventArgs { Direction = NavigateDirection.Next });
+            InvokeNavigateNext(new NavigateEventArgs { Direction = NavigateDirection.Forward });
         }
     }
 }

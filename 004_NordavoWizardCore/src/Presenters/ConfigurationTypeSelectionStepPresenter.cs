@@ -1,3 +1,4 @@
+using Nordavo.Configurator;
 using Nordavo.Configurator.Settings;
 using Nordavo.WizardCore.Views;
 using Nordavo.WizardEngine;
@@ -29,8 +30,8 @@ namespace Nordavo.WizardCore.Presenters
 
                 // Written only when moving forward, so going Back keeps the previous type.
                 WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType = View.RouterConfigurationTypeChecked
-                    ? ConfigurationType.ADSL_Bridge
-                    : ConfigurationType.Internet;
+                    ? ConfigurationType.Router
+                    : ConfigurationType.Bridge;
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Nordavo.WizardCore.Presenters
                 NextButtonEnabled = false
             });
 
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.No });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Deny });
 
             // Reset before each run so results of a previous run do not leak into this one.
             _errorStepConfig = null;
@@ -75,7 +75,7 @@ namespace Nordavo.WizardCore.Presenters
             var modem_3G = WizardContext.CurrentConfig.ModemInfo as ThreeG_Wifi_Tv_Sip_Router;
             if (modem_3G != null)
             {
-                if (modem_3G.ThreeGSetting == SettingState.Enabled) View.ThreeGControlsVisible = true;
+                if (modem_3G.ThreeGSetting == SettingState.Enable) View.ThreeGControlsVisible = true;
             }
 
             // The handler is removed in DiagnosticCallback; a second start before the callback
@@ -107,13 +107,13 @@ namespace Nordavo.WizardCore.Presenters
                 /* Есть или нет пакет интернета в данном выбранном регионе/модели модема*/
                 case "InternetState\\InternetConnection":
                     // Updated on every status for this key, regardless of earlier failures.
-                    WizardContext.CurrentConfig.InternetAvailable = status == Status.Ok;
+                    WizardContext.CurrentConfig.InternetAvailable = status == Status.Successfully;
                     break;
             }
 
             if (WizardContext.CurrentConfig.ConfigurationSuccsessful)
             {
-                if (status != Status.Ok)
+                if (status != Status.Successfully)
                 {
                     switch (key)
                     {
@@ -142,7 +142,7 @@ namespace Nordavo.WizardCore.Presenters
                 }
 
                 //Важно!!! Назначается после того как определиться на какую страницу помощи перейти
-                WizardContext.CurrentConfig.ConfigurationSuccsessful = status == Status.Ok;
+                WizardContext.CurrentConfig.ConfigurationSuccsessful = status == Status.Successfully;
             }
 
             // The view is updated for every status, including those after the first failure.
@@ -174,7 +174,7 @@ namespace Nordavo.WizardCore.Presenters
                 NextButtonEnabled = true
             });
 
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Yes });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Ask });
         }
     }
 }

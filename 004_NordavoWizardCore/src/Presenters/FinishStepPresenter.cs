@@ -14,7 +14,7 @@ namespace Nordavo.WizardCore.Presenters
         {
             base.OnBeforeShowStep(e);
             // The last page can be closed without a confirmation prompt.
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.EnabledWithoutConfirmation });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.AlwaysAllow });
         }
     }
 }

@@ -28,9 +28,9 @@ namespace Nordavo.WizardCore.Presenters
 
             if (tvSipRouter != null)
             {
-                View.ShowTv = tvSipRouter.TvSetting == SettingState.Enabled;
+                View.ShowTv = tvSipRouter.TvSetting == SettingState.Enable;
                 View.TvNumber = tvSipRouter.TvPortNumber.ToString();
-                View.ShowSip = tvSipRouter.SipSetting == SettingState.Enabled;
+                View.ShowSip = tvSipRouter.SipSetting == SettingState.Enable;
                 View.SipNumber = tvSipRouter.SipPortNumber.ToString();
             }
             else
@@ -43,7 +43,7 @@ namespace Nordavo.WizardCore.Presenters
                 View.ShowWifi = true;
                 // The enabled state replaces the true set just above, so only the Wi-Fi setting
                 // decides visibility.
-                View.ShowWifi = wifiTvSipRouter.WiFi == SettingState.Enabled;
+                View.ShowWifi = wifiTvSipRouter.WiFi == SettingState.Enable;
                 View.WifiKey = wifiTvSipRouter.WifiConfigurationSettings.Key;
                 View.WifiName = wifiTvSipRouter.WifiConfigurationSettings.SSID;
                 // Shows the XML name of the encryption value; a member without an XmlEnum

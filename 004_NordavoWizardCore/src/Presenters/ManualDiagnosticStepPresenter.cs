@@ -15,7 +15,7 @@ namespace Nordavo.WizardCore.Presenters
         {
             base.OnValidateStep(e);
             // Going back records nothing; only a forward move stores the user's diagnostic answer.
-            if (e.Direction != NavigateDirection.Next)
+            if (e.Direction != NavigateDirection.Forward)
             {
                 return;
             }

@@ -33,7 +33,7 @@ namespace Nordavo.WizardCore.Presenters
             base.OnBeforeShowStep(e);
             // The list is filled only on forward entry, so returning with Back keeps the user's
             // earlier selection.
-            if (e.Direction == NavigateDirection.Next)
+            if (e.Direction == NavigateDirection.Forward)
             {
                 View.SetAvailableModems(WizardContext.Modems.Manufacturers);
             }
@@ -42,7 +42,7 @@ namespace Nordavo.WizardCore.Presenters
         public override void OnValidateStep(OnValidateStepEventArgs e)
         {
             base.OnValidateStep(e);
-            if (e.Direction != NavigateDirection.Next)
+            if (e.Direction != NavigateDirection.Forward)
             {
                 return;
             }

@@ -58,7 +58,7 @@ namespace Nordavo.WizardCore.Presenters
                                                       BackButtonEnabled = false,
                                                       NextButtonEnabled = false
                                                   });
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.No });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Deny });
 
             // Delegate BeginInvoke runs on the thread pool in .NET Framework; the state argument
             // is not used.
@@ -83,7 +83,7 @@ namespace Nordavo.WizardCore.Presenters
                 BackButtonEnabled = true,
                 NextButtonEnabled = true
             });
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Yes });
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs { AllowClose = AllowClose.Ask });
             // Moves forward automatically whatever the outcome.
             InvokeNavigateNext(new NavigateEventArgs { Direction = NavigateDirection.Forward });
         }

@@ -54,13 +54,13 @@ namespace Nordavo.WizardCore.Presenters
 
             // On Back the view keeps what the user typed, so values are reloaded from the modem
             // info only when arriving forward.
-            if (e.Direction != NavigateDirection.Back)
+            if (e.Direction != NavigateDirection.Backward)
             {
                 View.Login = WizardContext.CurrentConfig.ModemInfo.Login;
                 View.Password = WizardContext.CurrentConfig.ModemInfo.Password;
             }
 
-            if (WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType != ConfigurationType.ADSL_Bridge)
+            if (WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType != ConfigurationType.Router)
             {
                 e.Skip = true;
             }

@@ -18,7 +18,7 @@ namespace Nordavo.WizardCore.Presenters
         {
             base.OnBeforeShowStep(e);
 
-            if (e.Direction != NavigateDirection.Back)
+            if (e.Direction != NavigateDirection.Backward)
             {
                 View.SetAvailablRegions(WizardContext.Modems.RegionConfigsDictionary.Keys);
                 // Preselect the previous top-level choice, using the parent because

@@ -30,7 +30,7 @@ namespace Nordavo.WizardCore.Presenters
                                                       BackButtonEnabled = false,
                                                       NextButtonEnabled = false
                                                   });
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs {AllowClose = AllowClose.Disabled});
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs {AllowClose = AllowClose.Deny});
             Configurator.BeginChecking(WizardContext.CurrentConfig.ModemInfo, WizardContext.CurrentConfig.AdapterDescription,
                                        CheckingCallback);
         }
@@ -57,10 +57,10 @@ namespace Nordavo.WizardCore.Presenters
             // step.
             switch (WizardContext.CurrentMode)
             {
-                    case WizardMode.ConfigureInitial:
+                    case WizardMode.Configuration:
                     NextStepId = checkingResult ? "RegionSelectionStep" : "RouterCheckingFailedStep";
                     break;
-                    case WizardMode.AdvancedSetup:
+                    case WizardMode.Update:
                     NextStepId = checkingResult ? "ManualPPPoEStep" : "RouterCheckingFailedStep";
                     break;
                 default:
@@ -72,9 +72,9 @@ namespace Nordavo.WizardCore.Presenters
                                                       BackButtonEnabled = true,
                                                       NextButtonEnabled = true
                                                   });
-            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs {AllowClose = AllowClose.Enabled});
+            InvokeUpdateAllowCloseState(new AllowCloseStateEventArgs {AllowClose = AllowClose.Ask});
             // Advances by itself once the check ends, so the user never presses Next on this step.
-            InvokeNavigateNext(new NavigateEventArgs {Direction = NavigateDirection.Next});
+            InvokeNavigateNext(new NavigateEventArgs {Direction = NavigateDirection.Forward});
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Nordavo.WizardCore.Presenters
             }
             switch (e.Direction)
             {
-                case NavigateDirection.Back:
+                case NavigateDirection.Backward:
                     // Entering from the following step opens the last scheme, so Back walks
                     // through them in reverse.
                     _currentStepIndex = SchemeSteps.Count - 1;
@@ -97,10 +97,10 @@ namespace Nordavo.WizardCore.Presenters
             base.OnValidateStep(e);
             switch (e.Direction)
             {
-                case NavigateDirection.Next:
+                case NavigateDirection.Forward:
                     _currentStepIndex++;
                     break;
-                case NavigateDirection.Back:
+                case NavigateDirection.Backward:
                     _currentStepIndex--;
                     break;
                 default:
@@ -109,7 +109,7 @@ namespace Nordavo.WizardCore.Presenters
             // If the new index is still in range, the page changes and navigation is cancelled;
             // only stepping past either end lets the wizard leave.
             e.Cancel = ShowStep(_currentStepIndex);
-            if (!e.Cancel && e.Direction == NavigateDirection.Next)
+            if (!e.Cancel && e.Direction == NavigateDirection.Forward)
             {
                 e.Cancel = ShowConfirmationMessage();
                 // Moves the index back onto the last scheme, so a refused confirmation leaves the

@@ -40,14 +40,14 @@ namespace Nordavo.WizardCore.Presenters
             WizardContext.CurrentConfig.ModemInfo.RouterConfigDirectory = WizardContext.CurrentConfig.SelectedRegionConfig.ConfigFilesDirectoryName;
             if (_modem_wifi != null)
             {
-                _modem_wifi.WiFi = SettingState.Enabled;
+                _modem_wifi.WiFi = SettingState.Enable;
             }
             // ADSL is enabled only for the ADSL bridge configuration; every other type disables
             // it.
             WizardContext.CurrentConfig.ModemInfo.ADSL = WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType ==
-                                                         ConfigurationType.ADSL_Bridge
-                                                             ? SettingState.Enabled
-                                                             : SettingState.Disabled;
+                                                         ConfigurationType.Router
+                                                             ? SettingState.Enable
+                                                             : SettingState.Disable;
             e.Skip = true;
         }
 
@@ -60,16 +60,16 @@ namespace Nordavo.WizardCore.Presenters
             // Each group of settings is written only for modem types that have it.
             if (_modem_tv_sip != null)
             {
-                _modem_tv_sip.TvSetting = View.TvSelected ? SettingState.Enabled : SettingState.Disabled;
-                _modem_tv_sip.SipSetting = View.SipSelected ? SettingState.Enabled : SettingState.Disabled;
+                _modem_tv_sip.TvSetting = View.TvSelected ? SettingState.Enable : SettingState.Disable;
+                _modem_tv_sip.SipSetting = View.SipSelected ? SettingState.Enable : SettingState.Disable;
             }
             if (_modem_wifi != null)
             {
-                _modem_wifi.WiFi = View.WifiSelected ? SettingState.Enabled : SettingState.Disabled;
+                _modem_wifi.WiFi = View.WifiSelected ? SettingState.Enable : SettingState.Disable;
             }
             if (_modem_3G != null)
             {
-                _modem_3G.ThreeGSetting = View.ThreeGSelected ? SettingState.Enabled : SettingState.Disabled;
+                _modem_3G.ThreeGSetting = View.ThreeGSelected ? SettingState.Enable : SettingState.Disable;
             }
         }
     }

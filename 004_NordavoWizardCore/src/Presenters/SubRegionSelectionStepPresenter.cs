@@ -28,7 +28,7 @@ namespace Nordavo.WizardCore.Presenters
                 e.Skip = true;
                 return;
             }
-            if (e.Direction != NavigateDirection.Back)
+            if (e.Direction != NavigateDirection.Backward)
             {
                 View.SetAvailablRegions(WizardContext.CurrentConfig.SelectedRegionConfig.SubRegionsDictionary.Keys);
                 // Preselect only when the current region name is itself one of the sub-region

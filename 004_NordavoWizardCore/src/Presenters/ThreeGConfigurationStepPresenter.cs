@@ -39,7 +39,7 @@ namespace Nordavo.WizardCore.Presenters
       _threeG_Wifi_Tv_Sip_Router = WizardContext.CurrentConfig.ModemInfo as ThreeG_Wifi_Tv_Sip_Router;
       // The step is also skipped when 3G was not chosen as a service. Skipping leaves the router
       // field set to the cast result, possibly null.
-      if (_threeG_Wifi_Tv_Sip_Router == null || _threeG_Wifi_Tv_Sip_Router.ThreeGSetting != SettingState.Selected)
+      if (_threeG_Wifi_Tv_Sip_Router == null || _threeG_Wifi_Tv_Sip_Router.ThreeGSetting != SettingState.Enable)
       {
         e.Skip = true;
         return;

@@ -17,7 +17,7 @@ namespace Nordavo.WizardCore.Presenters
             View.SetResult(WizardContext.UpdateResult, WizardContext.UpdateMessage);
             // Only the initial setup branches by configuration type; in other modes NextStepId
             // keeps its default.
-            if (WizardContext.CurrentMode == WizardMode.ConfigureInitial)
+            if (WizardContext.CurrentMode == WizardMode.Configuration)
             {
                 // Router setups go to the router info page; every other configuration type goes to
                 // the bridge info page.

@@ -27,7 +27,7 @@ namespace Nordavo.WizardCore.Presenters
                 );
 
             InvokeUpdateAllowCloseState(
-                new AllowCloseStateEventArgs {AllowClose = AllowClose.No}
+                new AllowCloseStateEventArgs {AllowClose = AllowClose.Deny}
                 );
             
             // Unsubscribed in the callback; status messages go straight to the view.
@@ -60,7 +60,7 @@ namespace Nordavo.WizardCore.Presenters
                 );
 
             InvokeUpdateAllowCloseState(
-                new AllowCloseStateEventArgs { AllowClose = AllowClose.Yes }
+                new AllowCloseStateEventArgs { AllowClose = AllowClose.Ask }
                 );
             // Moves forward automatically once the update ends.
             InvokeNavigateNext(new NavigateEventArgs { Direction = NavigateDirection.Forward });

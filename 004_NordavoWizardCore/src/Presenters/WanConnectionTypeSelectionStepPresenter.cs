@@ -30,11 +30,11 @@ namespace Nordavo.WizardCore.Presenters
                 return;
             }
 
-            if (e.Direction != NavigateDirection.Back)
+            if (e.Direction != NavigateDirection.Backward)
             {
                 // Any type other than ADSL shows as Ethernet.
                 View.AdslConnectionTypeChecked = WizardContext.CurrentConfig.ModemInfo.SelectedWanConnectionType ==
-                                                 WanConnectionType.ADSL;
+                                                 WanConnectionType.Adsl;
             }
         }
 
@@ -45,8 +45,8 @@ namespace Nordavo.WizardCore.Presenters
             if (e.Direction != NavigateDirection.Forward) return;
 
             WizardContext.CurrentConfig.ModemInfo.SelectedWanConnectionType = View.AdslConnectionTypeChecked
-                                                                                  ? WanConnectionType.ADSL
-                                                                                  : WanConnectionType.ETHERNET;
+                                                                                  ? WanConnectionType.Adsl
+                                                                                  : WanConnectionType.Lan;
         }
     }
 }

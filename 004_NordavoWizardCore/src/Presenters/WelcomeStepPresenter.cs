@@ -24,22 +24,22 @@ namespace Nordavo.WizardCore.Presenters
         public override void OnValidateStep(OnValidateStepEventArgs e)
         {
             // The mode is chosen before the base validation so that the next steps see it.
-            WizardContext.CurrentMode = View.UpdateChecked ? WizardMode.AdvancedSetup : WizardMode.ConfigureInitial;
+            WizardContext.CurrentMode = View.UpdateChecked ? WizardMode.Update : WizardMode.Configuration;
             // A direct cast: it throws unless the current model is ThreeG_Wifi_Tv_Sip_Router.
             ThreeG_Wifi_Tv_Sip_Router router = (ThreeG_Wifi_Tv_Sip_Router)WizardContext.CurrentConfig.ModemInfo;
             switch (WizardContext.CurrentMode)
             {
-                case WizardMode.ConfigureInitial:
+                case WizardMode.Configuration:
                     break;
-                case WizardMode.AdvancedSetup:
+                case WizardMode.Update:
                     // Advanced setup marks the other features DoNotSave and enables only the 3G
                     // setting.
                     router.SetToDefaultConfiguration = true;
-                    router.ADSL = SettingState.DoNotSave;
-                    router.TvSetting = SettingState.DoNotSave;
-                    router.SipSetting = SettingState.DoNotSave;
-                    router.WiFi = SettingState.DoNotSave;
-                    router.ThreeGSetting = SettingState.Enabled;
+                    router.ADSL = SettingState.Same;
+                    router.TvSetting = SettingState.Same;
+                    router.SipSetting = SettingState.Same;
+                    router.WiFi = SettingState.Same;
+                    router.ThreeGSetting = SettingState.Enable;
                     break;
                 default:
                     break;

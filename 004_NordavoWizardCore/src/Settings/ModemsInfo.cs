@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using Nordavo.Configurator;
-using Nordavo.WizardCore.Properties;
 
 namespace Nordavo.WizardCore.Settings
 {

@@ -3,7 +3,6 @@ using Nordavo.Configurator;
 using Nordavo.Configurator.Settings;
 using Nordavo.Shared;
 using Nordavo.WizardEngine.Views;
-using Nordavo.WizardCore.Properties;
 
 namespace Nordavo.WizardCore.Views
 {

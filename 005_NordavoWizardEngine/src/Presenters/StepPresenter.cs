@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using Nordavo.Shared;
 using Nordavo.WizardEngine.Views;
 

@@ -2,7 +2,8 @@ using Nordavo.Utils;
 using Nordavo.Wizard2Gui.UI;
 using Nordavo.Wizard2Gui.Views;
 using Nordavo.WizardCore;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using System;
 using System.IO;
 using System.Reflection;
@@ -104,7 +105,7 @@ namespace Nordavo.Wizard2Gui
             var modemSettings = new Utils.SerializableDictionary<Configurator.ConnectionType, Configurator.ModemSettings>
                                     {
                                         {
-                                            Configurator.ConnectionType.NotSet,
+                                            Configurator.ConnectionType.Unknown,
                                             new Configurator.ModemSettings
                                                 {Host = "http://192.168.1.1", Password = "admin", Login = "admin"}
                                         }
@@ -114,7 +115,7 @@ namespace Nordavo.Wizard2Gui
             var lanSettings = new Utils.SerializableDictionary<Configurator.ConnectionType, Configurator.AdapterSettings>
                                   {
                                       {
-                                          Configurator.ConnectionType.NotSet,
+                                          Configurator.ConnectionType.Unknown,
                                           new Configurator.AdapterSettings
                                               {
                                                   IP = "192.168.1.1",
@@ -130,7 +131,7 @@ namespace Nordavo.Wizard2Gui
                                          {
                                              AdapterSettingsDictionary = lanSettings,
                                              ModemSettingsDictionary = modemSettings,
-                                             ConnectionType = Configurator.ConnectionType.NotSet
+                                             ConnectionType = Configurator.ConnectionType.Unknown
                                          };
 
             Configurator.FirmwareUpdate.IFirmwareProvider localFirmwareProvider =
@@ -177,7 +178,7 @@ namespace Nordavo.Wizard2Gui
             if (Array.Exists(args, s => s == "/d"))
             {
                 context.CurrentMode = WizardEngine.WizardMode.RediagnosticExit;
-                contr.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("EulaStep"), WizardEngine.NavigateDirection.Back);
+                contr.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("EulaStep"), WizardEngine.NavigateDirection.Backward);
             }
 
             SplashScreen.CloseForm();
