@@ -1,5 +1,7 @@
 using System.IO;
 using Nordavo.Configurator;
+using Nordavo.Configurator.Settings;
+using Nordavo.Utils;
 using Nordavo.Shared;
 using Nordavo.WizardCore;
 using Xunit;
@@ -12,15 +14,30 @@ namespace Nordavo.Tests
         public void SavedSetupComesBackWithItsRouterDictionariesAndSettings()
         {
             File.Delete(Config.CONFIG_FILE_NAME);
-            var router = new ThreeG_Wifi_Tv_Sip_Router { ModelName = "F@st", Manufacturer = "Sagem" };
-            router.ConnectionSettings.ModemSettingsDictionary[ConnectionType.LAN] = new ModemSettings { Host = "http://127.0.0.1:8080", Login = "admin", Password = "secret" };
+            var router = new ThreeG_Wifi_Tv_Sip_Router
+                             {
+                                 ModelName = "F@st 2804",
+                                 ThreeGSetting = SettingState.Enable,
+                                 Pin = "1234",
+                                 ConnectionSettings = new ConnectionSettings
+                                                          {
+                                                              ConnectionType = ConnectionType.LAN,
+                                                              ModemSettingsDictionary = new SerializableDictionary<ConnectionType, ModemSettings>
+                                                                                            { { ConnectionType.LAN, new ModemSettings { Host = "http://127.0.0.1:8088", Password = "secret" } } }
+                                                          },
+                                 RouterConfigsDictionary = new SerializableDictionary<WanConnectionType, SerializableDictionary<ConfigurationType, string>>
+                                                               { { WanConnectionType.Adsl, new SerializableDictionary<ConfigurationType, string> { { ConfigurationType.Router, "adsl_router.conf" } } } }
+                             };
             var config = new Config { ModemInfo = router };
 
             Config.SaveConfig(config);
             Config loaded = Config.LoadConfig();
 
             var loadedRouter = Assert.IsType<ThreeG_Wifi_Tv_Sip_Router>(loaded.ModemInfo);
-            Assert.Equal("secret", loadedRouter.ConnectionSettings.ModemSettingsDictionary[ConnectionType.LAN].Password);
+            Assert.Equal("secret", loadedRouter.ConnectionSettings.ModemSettings.Password);
+            Assert.Equal("adsl_router.conf", loadedRouter.RouterConfigsDictionary[WanConnectionType.Adsl][ConfigurationType.Router]);
+            Assert.Equal(SettingState.Enable, loadedRouter.ThreeGSetting);
+            Assert.Equal("1234", loadedRouter.Pin);
         }
     }
 }

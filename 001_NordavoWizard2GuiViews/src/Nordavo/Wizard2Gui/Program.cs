@@ -180,6 +180,10 @@ namespace Nordavo.Wizard2Gui
                 context.CurrentMode = WizardEngine.WizardMode.RediagnosticExit;
                 contr.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("EulaStep"), WizardEngine.NavigateDirection.Backward);
             }
+            else
+            {
+                contr.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("WelcomeInfoStep"), WizardEngine.NavigateDirection.Forward);
+            }
 
             SplashScreen.CloseForm();
 
