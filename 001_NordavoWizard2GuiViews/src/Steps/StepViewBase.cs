@@ -49,11 +49,24 @@ namespace Nordavo.Wizard2Gui.Views.Steps
 
         public void UpdateName(string name)
         {
+            // Presenters working in the background set their name from a worker thread.
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)(() => UpdateName(name)));
+                return;
+            }
+
             _nameLabel.Text = name;
         }
 
         public void UpdateDescription(string description)
         {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)(() => UpdateDescription(description)));
+                return;
+            }
+
             _descriptionLabel.Text = description;
         }
     }
