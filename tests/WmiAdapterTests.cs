@@ -1,0 +1,45 @@
+using System.Linq;
+using System.Management;
+using Nordavo.EthernetHelper.Ethernet;
+using Xunit;
+
+namespace Nordavo.Tests
+{
+    public class WmiAdapterTests
+    {
+        [Fact]
+        public void AdapterGetsStaticSettingsThenDhcpBackAsRecorded()
+        {
+            IEthernetAdapterConfigurator configurator = EthernetAdapterConfiguratorManager.Current;
+            configurator.Initialize();
+            Assert.NotEmpty(configurator.Adapters);
+            string key = configurator.Adapters.Keys.First();
+            EthernetAdapter adapter = configurator.GetAdapterByDescription(key);
+            string[] ownAddress = adapter.IpAddress;
+            int firstCall = ManagementStandIn.Calls.Count;
+
+            // As Configurator.Checking applies the router's adapter settings.
+            configurator.ConfigurateAdapter(adapter, new EthernetAdapterConfig { Ip = "127.0.0.1", Subnet = "255.0.0.0", Gateway = "127.0.0.1", PrimaryDns = "127.0.0.1" });
+            configurator.Initialize();
+            EthernetAdapter configured = configurator.Adapters[key];
+            ManagementCall enableStatic = ManagementStandIn.Calls[firstCall];
+            Assert.Equal(0u, enableStatic.ReturnValue);
+            Assert.Equal(((string[])enableStatic.Parameters["IPAddress"])[0], configured.IpAddress[0]);
+            Assert.StartsWith("127.0.0.", configured.IpAddress[0]);
+            Assert.Equal(new[] { "255.0.0.0" }, configured.Mask);
+            Assert.Equal(new[] { "127.0.0.1" }, configured.Gateway);
+            Assert.Equal(new[] { "127.0.0.1" }, configured.Dns);
+            Assert.False(configured.DhcpEnabled);
+
+            // As Configurator.SetDynamicConfiguration (AfterConfigurationStep) puts it back.
+            configurator.ConfigurateAdapter(configured, new EthernetAdapterConfig());
+            configurator.Initialize();
+            EthernetAdapter restored = configurator.Adapters[key];
+            Assert.True(restored.DhcpEnabled);
+            Assert.Equal(ownAddress, restored.IpAddress);
+            Assert.Equal(new[] { "EnableStatic", "SetGateways", "SetDNSServerSearchOrder", "EnableDHCP", "SetDNSServerSearchOrder",
+                                 "EnableStatic", "SetGateways", "EnableDHCP", "SetDNSServerSearchOrder" },
+                         ManagementStandIn.Calls.Skip(firstCall).Where(c => c.MacAddress == adapter.MacAddress).Select(c => c.Method));
+        }
+    }
+}
