@@ -9,7 +9,7 @@ using Nordavo.Configurator;
 namespace Nordavo.WizardCore.Settings
 {
   /// <summary>
-  /// Holds the modem catalogue and region tree, kept as user-scoped settings, plus lookup tables
+  /// Holds the modem catalogue and region tree, kept as application-scoped settings, plus lookup tables
   /// built from them by Init.
   /// </summary>
   public class ModemsInfo : ApplicationSettingsBase
@@ -79,7 +79,7 @@ namespace Nordavo.WizardCore.Settings
       _regionConfigsDictionary = new Dictionary<string, RegionConfig>();
     }
 
-    [UserScopedSetting()]
+    [ApplicationScopedSetting()]
     public Modems ModemInfoList
     {
       get
@@ -91,7 +91,7 @@ namespace Nordavo.WizardCore.Settings
       }
     }
 
-    [UserScopedSetting()]
+    [ApplicationScopedSetting()]
     public RegionsSettings RegionsSettings
     {
       get
