@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Nordavo.Tests
 {
+    [Collection("Program settings")]
     public class ConfigTests
     {
         [Fact]

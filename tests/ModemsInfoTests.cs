@@ -18,6 +18,7 @@ namespace System.Runtime.CompilerServices
 
 namespace Nordavo.Tests
 {
+    [Collection("Program settings")]
     public class ModemsInfoTests
     {
         [Fact]
