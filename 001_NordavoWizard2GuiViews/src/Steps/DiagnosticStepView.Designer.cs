@@ -235,7 +235,6 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             this._startButton.TabIndex = 0;
             this._startButton.Text = "Повторить диагностику";
             this._startButton.UseVisualStyleBackColor = true;
-            this._startButton.Visible = false;
             this._startButton.Click += new System.EventHandler(this._startButton_Click);
             // 
             // _schemeButton

@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using System.Management;
+using System.Reflection;
+using System.Windows.Forms;
+using Nordavo.Configurator;
+using Nordavo.EthernetHelper.Ethernet;
+using Nordavo.Wizard2Gui.Views.Steps;
+using Nordavo.WizardCore;
+using Nordavo.WizardEngine;
+using Xunit;
+
+namespace Nordavo.Tests
+{
+    /// <summary>
+    /// The summary and the exit. The print job has no test: Mono's PrintDocument needs an installed
+    /// printer even to preview (PageSettings.PaperSize throws InvalidPrinterException without one).
+    /// </summary>
+    [Collection("Program")]
+    public class WizardEndTests
+    {
+        private readonly ProgramJoin _program;
+
+        public WizardEndTests(ProgramJoin program)
+        {
+            _program = program;
+        }
+
+        [Fact]
+        public void SavedSummaryHoldsRouterLoginAndWifiAsThePresenterSetThem()
+        {
+            _program.Context.CurrentConfig = new Config
+                                                 {
+                                                     ModemInfo = new ThreeG_Wifi_Tv_Sip_Router
+                                                                     {
+                                                                         Manufacturer = "Sagem",
+                                                                         ModelName = "F@st 2804 v5",
+                                                                         Login = "user@isp",
+                                                                         WiFi = SettingState.Enable,
+                                                                         WifiConfigurationSettings = new WifiConfigurationSettings { SSID = "SagemFast2804", Key = "k3yk3yk3y", Encryption = Encryption.WPA2_PSK }
+                                                                     }
+                                                 };
+            var step = _program.Step("InformationStep");
+            var view = (InformationStepView)step.View;
+
+            step.OnBeforeShowStep(new OnBeforeShowStepEventArgs { Direction = NavigateDirection.Forward });
+            string text;
+            // The save link writes what GetInfo builds; it reads the labels' Visible, so the view is shown.
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                text = (string)typeof(InformationStepView).GetMethod("GetInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
+                form.Controls.Remove(view);
+            }
+
+            Assert.Equal(new[]
+                             {
+                                 "Информация о выполненных настройках",
+                                 "Ваш роутер: Sagem F@st 2804 v5",
+                                 "Логин для подключения к услуге Домашний Интернет: user@isp",
+                                 "Имя точки доступа (Wi-Fi): SagemFast2804",
+                                 "Ключ для подключения к точке доступа (Wi-Fi): k3yk3yk3y",
+                                 ""
+                             },
+                         text.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+        }
+
+        /// <summary>
+        /// AfterConfigurationStepPresenter makes this call pair and then ends the process with
+        /// Environment.Exit(0), which would end the test host too; so the pair is made here on the
+        /// presenter's own Configurator, with the adapter description a configuration saves.
+        /// </summary>
+        [Fact]
+        public void ExitPutsTheSavedAdapterBackToDhcp()
+        {
+            var adapters = EthernetAdapterConfiguratorManager.Current;
+            string description = adapters.Adapters.Keys.First();
+            EthernetAdapter adapter = adapters.GetAdapterByDescription(description);
+            adapters.ConfigurateAdapter(adapter, new EthernetAdapterConfig { Ip = "127.0.0.2", Subnet = "255.0.0.0", Gateway = "127.0.0.1", PrimaryDns = "127.0.0.1" });
+            int firstCall = ManagementStandIn.Calls.Count;
+            var configurator = ((WizardCore.Presenters.AfterConfigurationStepPresenter)_program.Step("AfterConfigurationStep")).Configurator;
+
+            configurator.EndSetDynamicConfiguration(configurator.BeginSetDynamicConfiguration(description, null));
+
+            Assert.Contains("EnableDHCP", ManagementStandIn.Calls.Skip(firstCall).Where(c => c.MacAddress == adapter.MacAddress).Select(c => c.Method));
+            adapters.Initialize();
+            Assert.True(adapters.Adapters[description].DhcpEnabled);
+        }
+    }
+}
