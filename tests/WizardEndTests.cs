@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Management;
 using System.Reflection;
@@ -13,8 +15,7 @@ using Xunit;
 namespace Nordavo.Tests
 {
     /// <summary>
-    /// The summary and the exit. The print job has no test: Mono's PrintDocument needs an installed
-    /// printer even to preview (PageSettings.PaperSize throws InvalidPrinterException without one).
+    /// The summary and the exit.
     /// </summary>
     [Collection("Program")]
     public class WizardEndTests
@@ -86,6 +87,38 @@ namespace Nordavo.Tests
             Assert.Contains("EnableDHCP", ManagementStandIn.Calls.Skip(firstCall).Where(c => c.MacAddress == adapter.MacAddress).Select(c => c.Method));
             adapters.Initialize();
             Assert.True(adapters.Adapters[description].DhcpEnabled);
+        }
+
+        /// <summary>
+        /// The printout's pages, drawn on a bitmap: Mono's PrintDocument.Print needs an installed
+        /// printer even to preview.
+        /// </summary>
+        [Fact]
+        public void PrintedSummaryRunsOverAsManyPagesAsItsTextTakes()
+        {
+            var document = new Nordavo.Wizard2Gui.Views.MultipadPrintDocument
+                               {
+                                   Text = string.Join(Environment.NewLine, Enumerable.Range(1, 150).Select(i => "Строка сводки " + i)),
+                                   Font = new Font("Courier New", 12)
+                               };
+            MethodInfo printPage = typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance);
+            typeof(PrintDocument).GetMethod("OnBeginPrint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(document, new object[] { new PrintEventArgs() });
+
+            int pages = 0;
+            using (var bitmap = new Bitmap(850, 1100))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                PrintPageEventArgs page;
+                do
+                {
+                    page = new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+                    printPage.Invoke(document, new object[] { page });
+                    pages++;
+                }
+                while (page.HasMorePages && pages < 20);
+            }
+
+            Assert.InRange(pages, 3, 6);
         }
     }
 }
