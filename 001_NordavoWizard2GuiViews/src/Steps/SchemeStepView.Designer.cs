@@ -42,13 +42,12 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             // 
             // _zoomLinkLabel
             // 
-            this._zoomLinkLabel.Location = new System.Drawing.Point(419, 366);
+            this._zoomLinkLabel.Location = new System.Drawing.Point(480, 366);
             this._zoomLinkLabel.Name = "_zoomLinkLabel";
-            this._zoomLinkLabel.Size = new System.Drawing.Size(148, 40);
+            this._zoomLinkLabel.Size = new System.Drawing.Size(90, 40);
             this._zoomLinkLabel.TabIndex = 0;
             this._zoomLinkLabel.TabStop = true;
             this._zoomLinkLabel.Text = "Увеличить";
-            this._zoomLinkLabel.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this._zoomLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._zoomLinkLabel_LinkClicked);
             // 
             // SchemeStepView
