@@ -120,5 +120,21 @@ namespace Nordavo.Tests
 
             Assert.InRange(pages, 3, 6);
         }
+
+        [Fact]
+        public void ClosingTheWindowIsRefusedOrAllowedAsTheStepSays()
+        {
+            var view = new Nordavo.Wizard2Gui.Views.WizardView();
+            var wizard = new Nordavo.WizardEngine.Presenters.WizardPresenter(view, "Data/help.chm");
+            view.Show();
+
+            wizard.AllowClose = AllowClose.Deny;
+            view.Close();
+            Assert.True(view.Visible);
+
+            wizard.AllowClose = AllowClose.AlwaysAllow;
+            view.Close();
+            Assert.True(view.IsDisposed);
+        }
     }
 }
