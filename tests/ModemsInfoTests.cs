@@ -58,7 +58,7 @@ namespace Nordavo.Tests
     /// <summary>
     /// Mono's settings provider reads "entry assembly.config", and a test host has no entry assembly;
     /// its hook for web applications points it at this test domain's config (the program's App.config)
-    /// instead. Run once before any test, so ModemsInfo.Default reads the shipped settings. Does nothing
+    /// instead. Run once before any test (ProgramJoin.BuildContainerFirst), so ModemsInfo.Default reads the shipped settings. Does nothing
     /// on .NET Framework, whose provider reads the domain's config itself.
     /// </summary>
     internal sealed class TestConfigFileMap : ConfigurationFileMap
@@ -68,7 +68,6 @@ namespace Nordavo.Tests
         {
         }
 
-        [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void PointMonoSettingsAtTestConfig()
         {
             typeof(LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider")

@@ -11,6 +11,7 @@ using Nordavo.WizardEngine;
 using Nordavo.WizardEngine.Presenters;
 using Unity;
 using Unity.Lifetime;
+using Nordavo.WizardCore.Settings;
 using Xunit;
 using WizardConfigurator = Nordavo.Configurator.Configurator;
 
@@ -51,7 +52,11 @@ namespace Nordavo.Tests
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void BuildContainerFirst()
         {
+            TestConfigFileMap.PointMonoSettingsAtTestConfig();
             _ = UnityContainerManager.Instance;
+            // ModemsInfo's values are loaded once, as the program loads them at start, before any
+            // test reads other settings through the same provider.
+            _ = ModemsInfo.Default.ModemInfoList;
         }
 
         public StepPresenter Step(string id)
