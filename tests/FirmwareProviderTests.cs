@@ -61,6 +61,12 @@ namespace Nordavo.Tests
             return Directory.CreateDirectory(Path.Combine(_root, Guid.NewGuid().ToString("N"))).FullName;
         }
 
+        /// <summary>LocalFirmwareProvider is internal: built by its type name, as the unity configuration builds it.</summary>
+        public static IFirmwareProvider LocalProvider(string folder)
+        {
+            return (IFirmwareProvider)Activator.CreateInstance(typeof(IFirmwareProvider).Assembly.GetType("Nordavo.Configurator.FirmwareUpdate.LocalFirmwareProvider"), folder, Pattern);
+        }
+
         public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -124,10 +130,9 @@ namespace Nordavo.Tests
             string folder = _ftp.NewFolder();
             File.Copy(Path.Combine(FtpServerFixture.StubFolder(), Newer), Path.Combine(folder, Newer));
             File.WriteAllText(Path.Combine(folder, "readme.txt"), "not firmware");
-            Type local = typeof(IFirmwareProvider).Assembly.GetType("Nordavo.Configurator.FirmwareUpdate.LocalFirmwareProvider");
 
-            var provider = (IFirmwareProvider)Activator.CreateInstance(local, folder, FtpServerFixture.Pattern);
-            var missing = (IFirmwareProvider)Activator.CreateInstance(local, Path.Combine(folder, "none"), FtpServerFixture.Pattern);
+            IFirmwareProvider provider = FtpServerFixture.LocalProvider(folder);
+            IFirmwareProvider missing = FtpServerFixture.LocalProvider(Path.Combine(folder, "none"));
 
             Assert.Equal(new[] { Newer }, provider.GetFirmwareList());
             Assert.True(File.Exists(provider.GetFirmware(Newer)));

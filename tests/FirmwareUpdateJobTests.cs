@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using Nordavo.Configurator.FirmwareUpdate;
 using Nordavo.EthernetHelper.Ethernet;
 using Nordavo.Shared;
 using Xunit;
@@ -52,8 +50,8 @@ namespace Nordavo.Tests
 
         private ReportBase Update(Nordavo.Configurator.Router router)
         {
-            var local = (IFirmwareProvider)Activator.CreateInstance(typeof(IFirmwareProvider).Assembly.GetType("Nordavo.Configurator.FirmwareUpdate.LocalFirmwareProvider"), _ftp.NewFolder(), FtpServerFixture.Pattern);
-            var configurator = new WizardConfigurator(EthernetAdapterConfiguratorManager.Current, local, _ftp.Provider(string.Empty, _ftp.NewFolder()));
+            var configurator = new WizardConfigurator(EthernetAdapterConfiguratorManager.Current, FtpServerFixture.LocalProvider(_ftp.NewFolder()),
+                                                      _ftp.Provider(string.Empty, _ftp.NewFolder()));
             return configurator.EndUpdate(configurator.BeginUpdate(router, false, null));
         }
     }

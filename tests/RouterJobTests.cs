@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Nordavo.Configurator;
@@ -133,11 +131,7 @@ namespace Nordavo.Tests
 
         internal static RouterStandIn StartStandIn(string softwareVersion = "5.26a4N_TT")
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var standIn = new RouterStandIn(port, "admin", softwareVersion);
+            var standIn = new RouterStandIn(FtpServerFixture.FreePort(), "admin", softwareVersion);
             standIn.Start();
             return standIn;
         }
@@ -168,11 +162,9 @@ namespace Nordavo.Tests
         /// <summary>Joined as Program joins it; the local firmware folder is empty, so nothing is flashed.</summary>
         internal static WizardConfigurator NewConfigurator()
         {
-            const string firmwareRegex = @"\d\.\d{2}\S*_TT";
             string folder = Path.Combine(Path.GetTempPath(), "nordavo-tests-no-firmware");
-            var local = (IFirmwareProvider)Activator.CreateInstance(typeof(IFirmwareProvider).Assembly.GetType("Nordavo.Configurator.FirmwareUpdate.LocalFirmwareProvider"), folder, firmwareRegex);
-            var ftp = new FtpFirmwareProvider("ftp://127.0.0.1:2121", "firmware", "firmware", 1000, folder, firmwareRegex);
-            return new WizardConfigurator(EthernetAdapterConfiguratorManager.Current, local, ftp);
+            var ftp = new FtpFirmwareProvider("ftp://127.0.0.1:2121", "firmware", "firmware", 1000, folder, FtpServerFixture.Pattern);
+            return new WizardConfigurator(EthernetAdapterConfiguratorManager.Current, FtpServerFixture.LocalProvider(folder), ftp);
         }
 
         internal static CustomWizardContext NewContext(Router router)

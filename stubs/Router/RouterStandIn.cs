@@ -25,6 +25,9 @@ namespace Nordavo.Stubs.Router
         };
 
         private static readonly Regex _versionInName = new Regex(@"\d\.\d{2}\w*_[A-Za-z]+");
+        // The forms taken only with the session key of the page read just before them.
+        private static readonly HashSet<string> _keyedForms = new HashSet<string>
+            { "/wlcfg.wl", "/wlsecurity.wl", "/modeminfo.cgi", "/restoreinfo.cgi", "/rebootinfo.cgi" };
         private static readonly Encoding _latin1 = Encoding.GetEncoding(28591);
 
         private readonly HttpListener _listener = new HttpListener();
@@ -179,6 +182,10 @@ namespace Nordavo.Stubs.Router
             string fileName;
             byte[] file;
             Match version;
+            if (_keyedForms.Contains(path) && !TakeSessionKey(q))
+            {
+                return Refuse(403, ref status);
+            }
             switch (path)
             {
                 case "/vstatus.cmd":
@@ -223,43 +230,23 @@ namespace Nordavo.Stubs.Router
                     Boots++;
                     return Page("Image uploaded: " + SoftwareVersion + ", the router is rebooting.");
                 case "/wlcfg.wl":
-                    if (!TakeSessionKey(q))
-                    {
-                        return Refuse(403, ref status);
-                    }
                     WirelessEnabled = q["wlEnbl"] == "1";
                     Ssid = q["wlSsid"] ?? Ssid;
                     return Page("Wireless settings saved.");
                 case "/wlsecurity.wl":
-                    if (!TakeSessionKey(q))
-                    {
-                        return Refuse(403, ref status);
-                    }
                     WpsEnabled = q["wl_wsc_mode"] == "enabled";
                     AuthMode = q["wlAuthMode"] ?? AuthMode;
                     WpaKey = q["wlWpaPsk"] ?? WpaKey;
                     return Page("Wireless security saved.");
                 case "/modeminfo.cgi":
-                    if (!TakeSessionKey(q))
-                    {
-                        return Refuse(403, ref status);
-                    }
                     ThreeGBackup = q["enableBackup"] == "1";
                     Pin = q["Pin"] ?? string.Empty;
                     return Page("3G backup saved.");
                 case "/restoreinfo.cgi":
-                    if (!TakeSessionKey(q))
-                    {
-                        return Refuse(403, ref status);
-                    }
                     RestoreFactory();
                     Boots++;
                     return Page("Factory settings restored, the router is rebooting.");
                 case "/rebootinfo.cgi":
-                    if (!TakeSessionKey(q))
-                    {
-                        return Refuse(403, ref status);
-                    }
                     Boots++;
                     return Page("The router is rebooting.");
             }

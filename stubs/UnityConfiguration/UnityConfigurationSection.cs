@@ -4,7 +4,7 @@
 //   <container>
 //     <register type="T" mapTo="C" name="id">
 //       <lifetime type="singleton" />
-//       <constructor><param name="p" value="text" /> | <param name="p" dependencyType="T" dependencyName="n" /></constructor>
+//       <constructor><param name="p" value="text" /> | <param name="p" dependencyType="T" /></constructor>
 //       <property name="P" value="text" /> | <property name="P"><array><value value="a" />...</array></property>
 //     </register>
 //   </container>
@@ -98,7 +98,7 @@ namespace Microsoft.Practices.Unity.Configuration
                 }
                 else if (type != mapTo)
                 {
-                    container.RegisterType(type, mapTo, name, singleton ? new ContainerControlledLifetimeManager() : null, members.ToArray());
+                    container.RegisterType(type, mapTo, name, null, members.ToArray());
                 }
                 else
                 {
@@ -117,7 +117,7 @@ namespace Microsoft.Practices.Unity.Configuration
             string name = (string)param.Attribute("name");
             if (param.Attribute("dependencyType") != null)
             {
-                return new ResolvedParameter(FindType((string)param.Attribute("dependencyType")), (string)param.Attribute("dependencyName"));
+                return new ResolvedParameter(FindType((string)param.Attribute("dependencyType")));
             }
 
             var parameter = owner.GetConstructors().SelectMany(c => c.GetParameters()).FirstOrDefault(p => p.Name == name);
