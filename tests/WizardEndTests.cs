@@ -15,7 +15,7 @@ using Xunit;
 namespace Nordavo.Tests
 {
     /// <summary>
-    /// The summary and the exit.
+    /// The way out of the update offer, the summary and the exit.
     /// </summary>
     [Collection("Program")]
     public class WizardEndTests
@@ -25,6 +25,17 @@ namespace Nordavo.Tests
         public WizardEndTests(ProgramJoin program)
         {
             _program = program;
+        }
+
+        [Fact]
+        public void UntickedUpdateOfferLeadsToTheSuccessPageOfTheChosenType()
+        {
+            _program.Context.CurrentConfig = new Config { ModemInfo = new ThreeG_Wifi_Tv_Sip_Router { SelectedConfigurationType = ConfigurationType.Bridge } };
+            var step = _program.Step("RouterUpdatingStep");
+
+            step.OnValidateStep(new OnValidateStepEventArgs(false) { Direction = NavigateDirection.Forward });
+
+            Assert.Equal("InetSuccessfulBridgeInfoStep", step.NextStepId);
         }
 
         [Fact]

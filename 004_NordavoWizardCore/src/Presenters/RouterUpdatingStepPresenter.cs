@@ -36,7 +36,7 @@ namespace Nordavo.WizardCore.Presenters
 
     /// <summary>
     /// The base validation is not called here. Unless the user ticks the update option, the next
-    /// step stays as set before.
+    /// step is the success page of the chosen configuration type.
     /// </summary>
     public override void OnValidateStep(OnValidateStepEventArgs e)
     {
@@ -44,6 +44,11 @@ namespace Nordavo.WizardCore.Presenters
         return;
       if(View.UpdateRouter)
         NextStepId = "UpdateStep";
+      else
+        NextStepId = WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType ==
+                     ConfigurationType.Router
+                       ? "InetSuccessfulRouterInfoStep"
+                       : "InetSuccessfulBridgeInfoStep";
     }
   }
 }
