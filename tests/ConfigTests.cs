@@ -1,9 +1,12 @@
+using System.Collections;
 using System.IO;
 using Nordavo.Configurator;
 using Nordavo.Configurator.Settings;
 using Nordavo.Utils;
 using Nordavo.Shared;
+using Nordavo.Wizard2Gui.UI;
 using Nordavo.WizardCore;
+using Nordavo.WizardCore.Settings;
 using Xunit;
 
 namespace Nordavo.Tests
@@ -12,12 +15,20 @@ namespace Nordavo.Tests
     public class ConfigTests
     {
         [Fact]
-        public void SavedSetupComesBackWithItsRouterDictionariesAndSettings()
+        public void SavedSetupComesBackWithItsRouterDictionariesSettingsAndTheCataloguesCredentialsForm()
         {
             File.Delete(Config.CONFIG_FILE_NAME);
+            // Init copies the program's form onto the catalogue's modems; another test may have run it first.
+            if (ModemsInfo.Default.ModemsDictionary.Count == 0)
+            {
+                ModemsInfo.Default.Init();
+            }
+            var form = new CredentialsForm();
+            ModemsInfo.Default.ModemsDictionary[new DictionaryEntry("Sagem", "F@st 2804 v5")].CredentialsForm = form;
             var router = new ThreeG_Wifi_Tv_Sip_Router
                              {
-                                 ModelName = "F@st 2804",
+                                 Manufacturer = "Sagem",
+                                 ModelName = "F@st 2804 v5",
                                  ThreeGSetting = SettingState.Enable,
                                  Pin = "1234",
                                  ConnectionSettings = new ConnectionSettings
@@ -39,6 +50,7 @@ namespace Nordavo.Tests
             Assert.Equal("adsl_router.conf", loadedRouter.RouterConfigsDictionary[WanConnectionType.Adsl][ConfigurationType.Router]);
             Assert.Equal(SettingState.Enable, loadedRouter.ThreeGSetting);
             Assert.Equal("1234", loadedRouter.Pin);
+            Assert.Same(form, loadedRouter.CredentialsForm);
         }
     }
 }

@@ -25,13 +25,15 @@ namespace Nordavo.Tests
             using (var standIn = RouterJobTests.StartStandIn())
             {
                 var router = RouterJobTests.NewRouter(standIn, "admin");
-                RouterJobTests.WithoutRequestInterval(router);
+                // The router holds the region's settings, uploaded as the configuration does; the flash clears them.
+                const string regionSettings = "Data/RouterConfigs/Central/adsl_router.cfg";
+                RouterJobTests.WithoutRequestInterval(router).SetSelectedConfig(regionSettings);
 
                 ReportBase report = Update(router);
 
                 Assert.Equal("Обновление точки доступа прошло успешно.", report.GetValue<string>("Message"));
                 Assert.Equal("5.28a4N_TT", standIn.SoftwareVersion);
-                Assert.Equal(File.ReadAllBytes("SavedConf"), standIn.SettingsFile);
+                Assert.Equal(File.ReadAllBytes(regionSettings), standIn.SettingsFile);
             }
         }
 

@@ -172,13 +172,14 @@ namespace Nordavo.Tests
             return new CustomWizardContext { CurrentMode = WizardMode.Configuration, CurrentConfig = new Config { ModemInfo = router } };
         }
 
-        /// <summary>Detects the router, then switches off the helper's 2 s wait before each request.</summary>
-        internal static void WithoutRequestInterval(Router router)
+        /// <summary>Detects the router, then switches off the helper's 2 s wait before each request; gives the detected configurator.</summary>
+        internal static IRouterConfigurator WithoutRequestInterval(Router router)
         {
             router.TestEthernet(false);
-            object configurator = typeof(Router).GetField("_currentRouterConfigurator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(router);
+            var configurator = (IRouterConfigurator)typeof(Router).GetField("_currentRouterConfigurator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(router);
             var helper = (BasicHttpHelper)typeof(HttpRouterConfigurator).GetProperty("httpHelper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(configurator, null);
             helper.EnableRequestInterval = false;
+            return configurator;
         }
 
         /// <summary>Shows a step that works on its own and waits until it moves on.</summary>

@@ -8,17 +8,17 @@ namespace Nordavo.Tests
     public class WmiAdapterTests
     {
         [Fact]
-        public void AdapterGetsStaticSettingsThenDhcpBackAsRecorded()
+        public void AdapterGetsTheRoutersStaticSettingsAsRecorded()
         {
             IEthernetAdapterConfigurator configurator = EthernetAdapterConfiguratorManager.Current;
             configurator.Initialize();
             Assert.NotEmpty(configurator.Adapters);
             string key = configurator.Adapters.Keys.First();
             EthernetAdapter adapter = configurator.GetAdapterByDescription(key);
-            string[] ownAddress = adapter.IpAddress;
             int firstCall = ManagementStandIn.Calls.Count;
 
-            // As Configurator.Checking applies the router's adapter settings.
+            // As Configurator.Checking applies the router's adapter settings; the way back to DHCP
+            // is WizardEndTests.ExitPutsTheSavedAdapterBackToDhcp.
             configurator.ConfigurateAdapter(adapter, new EthernetAdapterConfig { Ip = "127.0.0.1", Subnet = "255.0.0.0", Gateway = "127.0.0.1", PrimaryDns = "127.0.0.1" });
             configurator.Initialize();
             EthernetAdapter configured = configurator.Adapters[key];
@@ -30,15 +30,7 @@ namespace Nordavo.Tests
             Assert.Equal(new[] { "127.0.0.1" }, configured.Gateway);
             Assert.Equal(new[] { "127.0.0.1" }, configured.Dns);
             Assert.False(configured.DhcpEnabled);
-
-            // As Configurator.SetDynamicConfiguration (AfterConfigurationStep) puts it back.
-            configurator.ConfigurateAdapter(configured, new EthernetAdapterConfig());
-            configurator.Initialize();
-            EthernetAdapter restored = configurator.Adapters[key];
-            Assert.True(restored.DhcpEnabled);
-            Assert.Equal(ownAddress, restored.IpAddress);
-            Assert.Equal(new[] { "EnableStatic", "SetGateways", "SetDNSServerSearchOrder", "EnableDHCP", "SetDNSServerSearchOrder",
-                                 "EnableStatic", "SetGateways", "EnableDHCP", "SetDNSServerSearchOrder" },
+            Assert.Equal(new[] { "EnableStatic", "SetGateways", "SetDNSServerSearchOrder" },
                          ManagementStandIn.Calls.Skip(firstCall).Where(c => c.MacAddress == adapter.MacAddress).Select(c => c.Method));
         }
     }

@@ -4,8 +4,10 @@
 // machine's network interfaces (System.Net.NetworkInformation, loopback left out; IPv4 addresses
 // only, as Mono gives no IPv6 prefix length), and evaluates the WHERE conditions the configurator
 // writes (=, LIKE, IS [NOT] NULL joined by AND). An interface with no device behind it in /sys gets
-// a ROOT\ PNP id, as Windows gives software adapters. root\WMI (the MSNdis_* classes) has no rows
-// here, so an adapter counts as wired unless NetworkInterface says it is wireless.
+// a ROOT\ PNP id, as Windows gives software adapters. In root\WMI, MSNdis_EthernetPermanentAddress
+// answers every interface (InstanceName is its description, as on Windows) and
+// MSNdis_80211_ReceivedSignalStrength only those that /sys/class/net/<name>/wireless marks as
+// wireless, with the level /proc/net/wireless gives.
 // Each adapter's configuration is kept for the life of the process: EnableStatic, SetGateways,
 // SetDNSServerSearchOrder and EnableDHCP change it (return code 0, or a WMI error code for bad
 // input), later queries answer with it, and every call is recorded in ManagementStandIn.Calls and
@@ -305,13 +307,12 @@ namespace System.Management
             }
             string path = scope.Replace('/', '\\').TrimStart('\\', '.');
             string className = select.Groups[1].Value;
-            if (path.Equals(@"root\WMI", StringComparison.OrdinalIgnoreCase))
-            {
-                return new List<ManagementBaseObject>();
-            }
             bool adapters = className.Equals("Win32_NetworkAdapter", StringComparison.OrdinalIgnoreCase);
-            if (!path.Equals(@"root\cimv2", StringComparison.OrdinalIgnoreCase) ||
-                !adapters && !className.Equals("Win32_NetworkAdapterConfiguration", StringComparison.OrdinalIgnoreCase))
+            bool addresses = className.Equals("MSNdis_EthernetPermanentAddress", StringComparison.OrdinalIgnoreCase);
+            bool signal = className.Equals("MSNdis_80211_ReceivedSignalStrength", StringComparison.OrdinalIgnoreCase);
+            if (path.Equals(@"root\WMI", StringComparison.OrdinalIgnoreCase) ? !addresses && !signal
+                : !path.Equals(@"root\cimv2", StringComparison.OrdinalIgnoreCase) ||
+                  !adapters && !className.Equals("Win32_NetworkAdapterConfiguration", StringComparison.OrdinalIgnoreCase))
             {
                 throw Error("Invalid class", "ExecQuery", className, 0x80041010);
             }
@@ -320,12 +321,14 @@ namespace System.Management
             {
                 foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
                 {
-                    if (networkInterface.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                    if (networkInterface.NetworkInterfaceType == NetworkInterfaceType.Loopback ||
+                        signal && !Directory.Exists("/sys/class/net/" + networkInterface.Name + "/wireless"))
                     {
                         continue;
                     }
-                    ManagementObject row = adapters
-                        ? new ManagementObject(AdapterRow(networkInterface), null)
+                    ManagementObject row = adapters ? new ManagementObject(AdapterRow(networkInterface), null)
+                        : addresses ? new ManagementObject(PermanentAddressRow(networkInterface), null)
+                        : signal ? new ManagementObject(SignalStrengthRow(networkInterface), null)
                         : new ManagementObject(Configuration(networkInterface), networkInterface.Id);
                     if (Matches(row, select.Groups[2].Value, query))
                     {
@@ -395,6 +398,7 @@ namespace System.Management
                         Dictionary<string, object> own = Read(Find(interfaceId));
                         config["IPAddress"] = own["IPAddress"];
                         config["IPSubnet"] = own["IPSubnet"];
+                        config["DefaultIPGateway"] = own["DefaultIPGateway"];
                         config["DHCPEnabled"] = true;
                         break;
                 }
@@ -479,6 +483,30 @@ namespace System.Management
                 { "AdapterTypeID", ethernet ? (object)(ushort)0 : null }, // 0: Ethernet 802.3
                 { "PNPDeviceID", File.Exists(modalias) ? File.ReadAllText(modalias).Trim().ToUpperInvariant()
                                                        : @"ROOT\NET\" + networkInterface.Name.ToUpperInvariant() }
+            };
+        }
+
+        private static Dictionary<string, object> PermanentAddressRow(NetworkInterface networkInterface)
+        {
+            var address = new Dictionary<string, object> { { "Address", networkInterface.GetPhysicalAddress().GetAddressBytes() } };
+            return new Dictionary<string, object>
+            {
+                { "InstanceName", networkInterface.Description },
+                { "NdisPermanentAddress", new ManagementBaseObject(address) }
+            };
+        }
+
+        // /proc/net/wireless: "name: status link level noise ...", the level in dBm.
+        private static Dictionary<string, object> SignalStrengthRow(NetworkInterface networkInterface)
+        {
+            string line = File.Exists("/proc/net/wireless")
+                ? File.ReadLines("/proc/net/wireless").FirstOrDefault(l => l.TrimStart().StartsWith(networkInterface.Name + ":"))
+                : null;
+            string[] fields = line == null ? null : line.Split(new[] { ' ', ':' }, StringSplitOptions.RemoveEmptyEntries);
+            return new Dictionary<string, object>
+            {
+                { "InstanceName", networkInterface.Description },
+                { "Ndis80211ReceivedSignalStrength", fields == null ? 0 : (int)double.Parse(fields[3], CultureInfo.InvariantCulture) }
             };
         }
 

@@ -27,7 +27,7 @@ namespace Nordavo.Stubs.Router
         private static readonly Regex _versionInName = new Regex(@"\d\.\d{2}\w*_[A-Za-z]+");
         // The forms taken only with the session key of the page read just before them.
         private static readonly HashSet<string> _keyedForms = new HashSet<string>
-            { "/wlcfg.wl", "/wlsecurity.wl", "/modeminfo.cgi", "/restoreinfo.cgi", "/rebootinfo.cgi" };
+            { "/wlcfg.wl", "/wlsecurity.wl", "/modeminfo.cgi", "/restoreinfo.cgi" };
         private static readonly Encoding _latin1 = Encoding.GetEncoding(28591);
 
         private readonly HttpListener _listener = new HttpListener();
@@ -65,7 +65,7 @@ namespace Nordavo.Stubs.Router
         public string Pin { get; private set; }
         /// <summary>The settings file last uploaded; empty at factory.</summary>
         public byte[] SettingsFile { get; private set; }
-        /// <summary>How many times the device has restarted (reboot, factory reset, settings or firmware upload).</summary>
+        /// <summary>How many times the device has restarted (factory reset, settings or firmware upload).</summary>
         public int Boots { get; private set; }
         /// <summary>The DSL/Ethernet cable: whether the line is up.</summary>
         public bool LineUp { get; set; }
@@ -200,7 +200,6 @@ namespace Nordavo.Stubs.Router
                 case "/modeminfo.html":
                 case "/wlcfg.html":
                 case "/wlsecurity.html":
-                case "/resetrouter.html":
                 case "/defaultsettings.html":
                     return FormPage(path);
                 case "/backupsettings.conf":
@@ -227,6 +226,8 @@ namespace Nordavo.Stubs.Router
                         return Refuse(400, ref status);
                     }
                     SoftwareVersion = version.Value;
+                    // A flash brings the device back to its factory settings.
+                    RestoreFactory();
                     Boots++;
                     return Page("Image uploaded: " + SoftwareVersion + ", the router is rebooting.");
                 case "/wlcfg.wl":
@@ -246,9 +247,6 @@ namespace Nordavo.Stubs.Router
                     RestoreFactory();
                     Boots++;
                     return Page("Factory settings restored, the router is rebooting.");
-                case "/rebootinfo.cgi":
-                    Boots++;
-                    return Page("The router is rebooting.");
             }
             return Refuse(404, ref status);
         }
