@@ -28,15 +28,20 @@ namespace Nordavo.Wizard2Gui.Views
             var text = Text ?? string.Empty;
             var remaining = text.Substring(_printedLength);
 
+            // Mono's printer graphics draw Display units as points (text 100/72 larger than measured), so
+            // the page is measured and drawn in points, the margins (1/100 inch) converted; .NET prints alike.
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            var bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+
             // LineLimit keeps a line that would be cut at the bottom margin for the next page.
             int charactersOnPage;
             int linesOnPage;
             using (var format = new StringFormat(StringFormat.GenericTypographic) { FormatFlags = StringFormatFlags.LineLimit })
             {
-                e.Graphics.MeasureString(remaining, Font, e.MarginBounds.Size, format,
+                e.Graphics.MeasureString(remaining, Font, bounds.Size, format,
                                          out charactersOnPage, out linesOnPage);
                 e.Graphics.DrawString(remaining.Substring(0, charactersOnPage), Font, Brushes.Black,
-                                      e.MarginBounds, format);
+                                      bounds, format);
             }
             _printedLength += charactersOnPage;
 
