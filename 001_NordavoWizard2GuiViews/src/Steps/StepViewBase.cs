@@ -21,13 +21,13 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             _nameLabel = new Label
                              {
                                  Location = new Point(13, 8),
-                                 Size = new Size(554, 26),
+                                 Size = new Size(567, 26),
                                  Font = new Font("Calibri", 18F, FontStyle.Bold, GraphicsUnit.Pixel)
                              };
             _descriptionLabel = new Label
                                     {
                                         Location = new Point(13, 36),
-                                        Size = new Size(554, 46),
+                                        Size = new Size(554, 37),
                                         Font = new Font("Calibri", 14F, FontStyle.Regular, GraphicsUnit.Pixel)
                                     };
             Size = new Size(580, 440);
