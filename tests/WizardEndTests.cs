@@ -30,9 +30,11 @@ namespace Nordavo.Tests
         [Fact]
         public void UntickedUpdateOfferLeadsToTheSuccessPageOfTheChosenType()
         {
-            _program.Context.CurrentConfig = new Config { ModemInfo = new ThreeG_Wifi_Tv_Sip_Router { SelectedConfigurationType = ConfigurationType.Bridge } };
+            _program.Context.CurrentConfig = new Config { ConfigurationSuccsessful = true, ModemInfo = new ThreeG_Wifi_Tv_Sip_Router { SelectedConfigurationType = ConfigurationType.Bridge } };
             var step = _program.Step("RouterUpdatingStep");
 
+            // Shown with an update to offer (the context's DoUpdate), then left unticked.
+            step.OnBeforeShowStep(new OnBeforeShowStepEventArgs { Direction = NavigateDirection.Forward });
             step.OnValidateStep(new OnValidateStepEventArgs(false) { Direction = NavigateDirection.Forward });
 
             Assert.Equal("InetSuccessfulBridgeInfoStep", step.NextStepId);

@@ -24,19 +24,20 @@ namespace Nordavo.WizardCore.Presenters
         e.Skip = true;
       }
       else
-        if (!WizardContext.DoUpdate)
         {
+          // The success page of the chosen type; without an update to offer it follows at once.
           NextStepId = WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType ==
                        ConfigurationType.Router
                          ? "InetSuccessfulRouterInfoStep"
                          : "InetSuccessfulBridgeInfoStep";
-          e.Skip = true;
+          if (!WizardContext.DoUpdate)
+            e.Skip = true;
         }
     }
 
     /// <summary>
     /// The base validation is not called here. Unless the user ticks the update option, the next
-    /// step is the success page of the chosen configuration type.
+    /// step stays as set before showing: the success page of the chosen configuration type.
     /// </summary>
     public override void OnValidateStep(OnValidateStepEventArgs e)
     {
@@ -44,11 +45,6 @@ namespace Nordavo.WizardCore.Presenters
         return;
       if(View.UpdateRouter)
         NextStepId = "UpdateStep";
-      else
-        NextStepId = WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType ==
-                     ConfigurationType.Router
-                       ? "InetSuccessfulRouterInfoStep"
-                       : "InetSuccessfulBridgeInfoStep";
     }
   }
 }
