@@ -53,6 +53,18 @@ namespace Nordavo.Tests
                 }
             }
         }
+
+        [Fact]
+        public void InitWithNoStoredRegionsBuildsAnEmptyRegionTable()
+        {
+            // An instance of its own: Default is one per process and inits once.
+            var modems = (ModemsInfo)Activator.CreateInstance(typeof(ModemsInfo), true);
+            modems["RegionsSettings"] = null;
+
+            modems.Init();
+
+            Assert.Empty(modems.RegionConfigsDictionary);
+        }
     }
 
     /// <summary>

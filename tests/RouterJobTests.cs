@@ -129,6 +129,57 @@ namespace Nordavo.Tests
             }
         }
 
+        [Fact]
+        public void DiagnosticOfARouterAwaitingFirmwareRestoreUnlocksTheStepAndCountsAsFailed()
+        {
+            using (var standIn = StartStandIn("Obtain an updated software image file or configuration file from Sagem"))
+            {
+                var router = NewRouter(standIn, "admin");
+                WithoutRequestInterval(router);
+                var context = NewContext(router);
+                var step = new DiagnosticStepPresenter("DiagnosticStep", new View(), context) { Configurator = NewConfigurator() };
+                using (var unlocked = new ManualResetEventSlim())
+                {
+                    step.UpdateAllowCloseState += (s, e) => { if (e.AllowClose == AllowClose.Ask) unlocked.Set(); };
+                    step.OnBeforeShowStep(new OnBeforeShowStepEventArgs { Direction = NavigateDirection.Forward });
+                    Assert.True(unlocked.Wait(TimeSpan.FromMinutes(1)));
+                }
+                Assert.False(context.CurrentConfig.ConfigurationSuccsessful);
+            }
+        }
+
+        [Fact]
+        public void WifiSettingsReachTheRouterAsTypedAndSyncedWithTheAccessPointOff()
+        {
+            using (var standIn = StartStandIn())
+            {
+                var log = new StringWriter();
+                standIn.Log = log;
+                var wifi = (IWifiRouterConfigurator)WithoutRequestInterval(NewRouter(standIn, "admin"));
+
+                wifi.SetWiFiAccessPointConfiguration(false, new WifiConfigurationSettings { SSID = "Home Net & Co", Key = "a&b+c#d 1", Encryption = Encryption.WPA2_PSK });
+
+                Assert.Equal("Home Net & Co", standIn.Ssid);
+                Assert.Equal("a&b+c#d 1", standIn.WpaKey);
+                Assert.False(standIn.WirelessEnabled);
+                Assert.Contains("&wlSyncNvram=1&", Array.Find(log.ToString().Split('\n'), l => l.Contains("/wlcfg.wl")));
+            }
+        }
+
+        [Fact]
+        public void SchemeWithoutErrorPagesLosesOnlyItsThreeGPageWhenThreeGIsOff()
+        {
+            var steps = new List<StepConfig> { new StepConfig(), new StepConfig() };
+            var router = new ThreeG_Wifi_Tv_Sip_Router
+                             {
+                                 SelectedWanConnectionType = WanConnectionType.Adsl,
+                                 ThreeGSetting = SettingState.Disable,
+                                 SimpleSchemesDictionary = new SerializableDictionary<WanConnectionType, SchemeConfig> { { WanConnectionType.Adsl, new SchemeConfig { SchemeSteps = steps } } }
+                             };
+
+            Assert.Equal(new[] { steps[0] }, router.CurrentSchemeConfig.SchemeSteps);
+        }
+
         internal static RouterStandIn StartStandIn(string softwareVersion = "5.26a4N_TT")
         {
             var standIn = new RouterStandIn(FtpServerFixture.FreePort(), "admin", softwareVersion);

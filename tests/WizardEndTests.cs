@@ -75,6 +75,7 @@ namespace Nordavo.Tests
                                  "Логин для подключения к услуге Домашний Интернет: user@isp",
                                  "Имя точки доступа (Wi-Fi): SagemFast2804",
                                  "Ключ для подключения к точке доступа (Wi-Fi): k3yk3yk3y",
+                                 "Тип шифрования: WPA2-PSK",
                                  ""
                              },
                          text.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
@@ -100,6 +101,52 @@ namespace Nordavo.Tests
             Assert.Contains("EnableDHCP", ManagementStandIn.Calls.Skip(firstCall).Where(c => c.MacAddress == adapter.MacAddress).Select(c => c.Method));
             adapters.Initialize();
             Assert.True(adapters.Adapters[description].DhcpEnabled);
+        }
+
+        [Fact]
+        public void ExitPutsAnAdapterWithoutGatewayBackToDhcpAndFailsForOneThatIsGone()
+        {
+            var adapters = EthernetAdapterConfiguratorManager.Current;
+            string description = adapters.Adapters.Keys.First();
+            EthernetAdapter adapter = adapters.GetAdapterByDescription(description);
+            // No default gateway, as on an adapter that reaches only its own network.
+            foreach (ManagementObject row in new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration WHERE MACAddress = \"" + adapter.MacAddress + "\"").Get())
+            {
+                ManagementBaseObject gateways = row.GetMethodParameters("SetGateways");
+                gateways["DefaultIPGateway"] = new string[0];
+                row.InvokeMethod("SetGateways", gateways, null);
+            }
+            var configurator = ((WizardCore.Presenters.AfterConfigurationStepPresenter)_program.Step("AfterConfigurationStep")).Configurator;
+
+            configurator.EndSetDynamicConfiguration(configurator.BeginSetDynamicConfiguration(description, null));
+            adapters.Initialize();
+            Assert.True(adapters.Adapters[description].DhcpEnabled);
+
+            // Listed, then unplugged: no adapter answers its MAC any more.
+            adapters.Adapters["Unplugged adapter"] = new EthernetAdapter("Unplugged adapter", "usb0", "02:00:00:00:00:99", false);
+            Assert.Throws<Shared.Exceptions.EthernetConfigurationException>(() => configurator.EndSetDynamicConfiguration(configurator.BeginSetDynamicConfiguration("Unplugged adapter", null)));
+            adapters.Initialize();
+        }
+
+        [Fact]
+        public void PasswordChangeChosenAfterDecliningItLeadsToTheChangeStep()
+        {
+            _program.Context.CurrentMode = WizardMode.Configuration;
+            var step = _program.Step("PasswordChangingStep");
+            var view = (Control)step.View;
+            CheckBox change = view.Controls.OfType<CheckBox>().Single();
+
+            change.Checked = false;
+            step.OnValidateStep(new OnValidateStepEventArgs(false) { Direction = NavigateDirection.Forward });
+            Assert.Equal("FinishStep", step.NextStepId);
+
+            // Back on this step, the change chosen.
+            change.Checked = true;
+            view.Controls.OfType<TextBox>().Single().Text = "NewPass42";
+            var validate = new OnValidateStepEventArgs(false) { Direction = NavigateDirection.Forward };
+            step.OnValidateStep(validate);
+            Assert.False(validate.Cancel);
+            Assert.Equal("PasswordChangingProccessStep", step.NextStepId);
         }
 
         /// <summary>

@@ -129,6 +129,19 @@ namespace Nordavo.Tests
         }
 
         [Fact]
+        public void FirstSetupOfAModelWithoutThreeGLeavesTheWelcomeStepInConfigurationMode()
+        {
+            _program.Context.CurrentConfig = new Config { ModemInfo = new Configurator.Wifi_Tv_Sip_Router() };
+            _program.Context.CurrentMode = WizardMode.FirstRun;
+            var step = _program.Step("WelcomeStep");
+
+            step.OnValidateStep(new OnValidateStepEventArgs(false) { Direction = NavigateDirection.Forward });
+
+            Assert.Equal(WizardMode.Configuration, _program.Context.CurrentMode);
+            Assert.Equal("AdapterSelectionStep", step.NextStepId);
+        }
+
+        [Fact]
         public void RediagnosisStartsAtTheLicenceBackwardAndLandsOnDiagnostics()
         {
             _program.Context.SkipEulaStep = true;

@@ -33,5 +33,24 @@ namespace Nordavo.Tests
             Assert.Equal(new[] { "EnableStatic", "SetGateways", "SetDNSServerSearchOrder" },
                          ManagementStandIn.Calls.Skip(firstCall).Where(c => c.MacAddress == adapter.MacAddress).Select(c => c.Method));
         }
+
+        [Fact]
+        public void EachStaticSetupTakesAnAddressInTheNetworkItIsGivenWithAMaskPerAddress()
+        {
+            IEthernetAdapterConfigurator configurator = EthernetAdapterConfiguratorManager.Current;
+            configurator.Initialize();
+            string key = configurator.Adapters.Keys.First();
+            EthernetAdapter adapter = configurator.GetAdapterByDescription(key);
+
+            configurator.ConfigurateAdapter(adapter, new EthernetAdapterConfig { Ip = "127.0.0.1", Subnet = "255.0.0.0", Gateway = "127.0.0.1", PrimaryDns = "127.0.0.1" });
+            // A router at .254, and a second address.
+            configurator.ConfigurateAdapter(adapter, new EthernetAdapterConfig { Ip = "10.0.0.254,10.0.0.7", Subnet = "255.255.255.0", Gateway = "10.0.0.254", PrimaryDns = "10.0.0.254" });
+            configurator.Initialize();
+
+            EthernetAdapter configured = configurator.Adapters[key];
+            Assert.Matches(@"^10\.0\.0\.(2[34]\d|25[0-3])$", configured.IpAddress[0]);
+            Assert.Equal("10.0.0.7", configured.IpAddress[1]);
+            Assert.Equal(new[] { "255.255.255.0", "255.255.255.0" }, configured.Mask);
+        }
     }
 }

@@ -209,6 +209,7 @@ namespace Nordavo.Configurator
                 catch (Exception ex)
                 {
                     _log.Error(ex);
+                    throw;
                 }
                 
             }

@@ -117,9 +117,8 @@ namespace Nordavo.Configurator
                 // pushed to the caller.
                 result.AddOrChangeItem("ThreeGState", thgresult);
                 newStateMessage(result);
-                // The reconnect prompt appears only in the PPPoE case. After the DSL prompt no
-                // reconnect message is shown.
-                if (pppoeStatus == Status.Successfully)
+                // The reconnect prompt follows either unplug prompt, PPPoE or DSL.
+                if (pppoeStatus == Status.Successfully || dslStatus == Status.Successfully)
                 {
                     MessageBox.Show(string.Format("Диагностика услуги 3G-Backup завершена, теперь Вам необходимо подключить к роутеру провод {0} подключения обратно.{1}{1}После подключения соответствующего провода нажмите кнопку OK для продолжения диагностики.", SelectedWanConnectionType == WanConnectionType.Adsl ? "ADSL" : "WAN Ethernet", Environment.NewLine), "Проверка наличия 3G подключения", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

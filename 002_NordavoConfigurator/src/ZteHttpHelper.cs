@@ -246,10 +246,11 @@ namespace Nordavo.Configurator
                 if (askCredentials)
                 {
                     _credentialsForm.ShowDialog(CurrentConnectionSettings.ModemSettings);
-                    // If the user cancels, this returns quietly and the caller repeats its request
-                    // anyway.
+                    // If the user cancels, the login fails instead of the caller repeating its request.
                     if (_credentialsForm.ShowDialogResult)
                         DoAuthorization(askCredentials);
+                    else
+                        throw new ModemAuthorizationException("Authorization incorrect");
                 }
                 else
                 {

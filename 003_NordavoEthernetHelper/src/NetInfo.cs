@@ -32,12 +32,14 @@ namespace Nordavo.EthernetHelper
                 httpWebRequest.Method = "GET";
 
                 Encoding encoding = Encoding.UTF8;
-                var resp = (HttpWebResponse)httpWebRequest.GetResponse();
-                var sr = new System.IO.StreamReader(resp.GetResponseStream(), encoding);
-                string htmlSrc = sr.ReadToEnd();
-                bool b = htmlSrc.IndexOf("404 Not Found", StringComparison.OrdinalIgnoreCase) < 0;
+                using (var resp = (HttpWebResponse)httpWebRequest.GetResponse())
+                using (var sr = new System.IO.StreamReader(resp.GetResponseStream(), encoding))
+                {
+                    string htmlSrc = sr.ReadToEnd();
+                    bool b = htmlSrc.IndexOf("404 Not Found", StringComparison.OrdinalIgnoreCase) < 0;
 
-                return b;
+                    return b;
+                }
             }
             catch (Exception ex)
             {

@@ -11,8 +11,8 @@ namespace Nordavo.Shared
     public class FileHelper
     {
         /// <summary>
-        /// One shared hash instance; MD5CryptoServiceProvider is not thread-safe, so concurrent
-        /// callers can corrupt results.
+        /// One shared hash instance; MD5CryptoServiceProvider is not thread-safe, so callers take
+        /// it one at a time.
         /// </summary>
         private static readonly MD5CryptoServiceProvider _md5CryptoServiceProvider = new MD5CryptoServiceProvider();
 
@@ -29,7 +29,11 @@ namespace Nordavo.Shared
             }
 
             // Empty input is allowed and yields the hash of zero bytes.
-            var data = _md5CryptoServiceProvider.ComputeHash(file);
+            byte[] data;
+            lock (_md5CryptoServiceProvider)
+            {
+                data = _md5CryptoServiceProvider.ComputeHash(file);
+            }
             var sBuilder = new StringBuilder();
 
             foreach (var t in data)

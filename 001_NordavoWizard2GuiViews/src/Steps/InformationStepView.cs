@@ -254,6 +254,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             {
                 info.AppendFormat("Имя точки доступа (Wi-Fi): {0}{1}", _wifiNameLabel.Text, Environment.NewLine);
                 info.AppendFormat("Ключ для подключения к точке доступа (Wi-Fi): {0}{1}", _wifiKeyLabel.Text, Environment.NewLine);
+                info.AppendFormat("Тип шифрования: {0}{1}", _encripLabel.Text, Environment.NewLine);
 
             }
             return info.ToString();
@@ -267,16 +268,19 @@ namespace Nordavo.Wizard2Gui.Views.Steps
 
 
             // A fixed-width font is used for the printout, and the text is built when the link is
-            // clicked, so it reflects the current labels.
-            var doc = new MultipadPrintDocument
+            // clicked, so it reflects the current labels. Both are released after the dialog.
+            using (var font = new Font("Courier New", 12))
+            using (var doc = new MultipadPrintDocument
                 {
                     Text = GetInfo(),
-                    Font = new Font("Courier New", 12)
-                };
-            printDialog.Document = doc;
-            if (printDialog.ShowDialog() == DialogResult.OK)
+                    Font = font
+                })
             {
-                doc.Print();
+                printDialog.Document = doc;
+                if (printDialog.ShowDialog() == DialogResult.OK)
+                {
+                    doc.Print();
+                }
             }
         }
         #endregion
@@ -285,7 +289,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
         // Required designer variable.
         private IContainer components;
 
-        protected void Dispose(Boolean disposing)
+        protected override void Dispose(Boolean disposing)
         {
             if (disposing && (components != null)) components.Dispose();
             base.Dispose(disposing);

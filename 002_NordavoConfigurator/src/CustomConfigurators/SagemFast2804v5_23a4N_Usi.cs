@@ -137,9 +137,8 @@ namespace Nordavo.Configurator.CustomConfigurators
             var resp = this.httpHelper.MakeHttpWebRequest("/wlcfg.html", string.Empty);
             var sessionKey = _sessionKeyRegex2.Match(resp).Groups["sessionkey"].Value;
 
-            // The SSID is not URL encoded, so spaces or symbols such as & in the SSID change the
-            // query.
-            this.httpHelper.MakeHttpWebRequest(string.Format("/wlcfg.wl?wlSsidIdx=0&wlEnbl=1&wlHide=0&wlAPIsolation=0&wlSsid={0}&wlCountry=RU&wlMaxAssoc=16&wlDisableWme=0&wlEnableWmf=0?wlSyncNvram=1&sessionKey={1}", wifiConfigurationSettings.SSID, sessionKey));
+            // The SSID is URL encoded, so spaces or symbols such as & in it reach the device as typed.
+            this.httpHelper.MakeHttpWebRequest(string.Format("/wlcfg.wl?wlSsidIdx=0&wlEnbl={2}&wlHide=0&wlAPIsolation=0&wlSsid={0}&wlCountry=RU&wlMaxAssoc=16&wlDisableWme=0&wlEnableWmf=0&wlSyncNvram=1&sessionKey={1}", HttpUtility.UrlEncode(wifiConfigurationSettings.SSID), sessionKey, enable ? "1" : "0"));
             
             // The 5 second pauses give the device time to apply each change before the next page
             // is read.
@@ -151,7 +150,7 @@ namespace Nordavo.Configurator.CustomConfigurators
             // The security form is sent twice, each time with a new session key read just before
             // it; both posts use the same values.
             this.httpHelper.MakeHttpWebRequest(string.Format("/wlsecurity.wl?wl_wsc_mode={0}&wl_wsc_reg=enabled&wsc_config_state=1&wlAuthMode={1}&wlAuth=0&wlWpaPsk={2}&wlWpaGtkRekey=0&wlNetReauth=36000&wlWep=disabled&wlWpa=tkip+aes&wlKeyBit=0&wlPreauth=0&wlSsidIdx=0&wlSyncNvram=1&sessionKey={3}",
-                wifiConfigurationSettings.WPSEnabled ? "enabled" : "disabled", this._encryptionTypes[wifiConfigurationSettings.Encryption], wifiConfigurationSettings.Key, sessionKey));
+                wifiConfigurationSettings.WPSEnabled ? "enabled" : "disabled", this._encryptionTypes[wifiConfigurationSettings.Encryption], HttpUtility.UrlEncode(wifiConfigurationSettings.Key), sessionKey));
 
             Thread.Sleep(5000);
             resp = this.httpHelper.MakeHttpWebRequest("/wlsecurity.html", string.Empty);
@@ -161,7 +160,7 @@ namespace Nordavo.Configurator.CustomConfigurators
 
             
             this.httpHelper.MakeHttpWebRequest(string.Format("/wlsecurity.wl?wl_wsc_mode={0}&wl_wsc_reg=enabled&wsc_config_state=1&wlAuthMode={1}&wlAuth=0&wlWpaPsk={2}&wlWpaGtkRekey=0&wlNetReauth=36000&wlWep=disabled&wlWpa=tkip+aes&wlKeyBit=0&wlPreauth=0&wlSsidIdx=0&wlSyncNvram=1&sessionKey={3}",
-                wifiConfigurationSettings.WPSEnabled ? "enabled" : "disabled", this._encryptionTypes[wifiConfigurationSettings.Encryption], wifiConfigurationSettings.Key, sessionKey));
+                wifiConfigurationSettings.WPSEnabled ? "enabled" : "disabled", this._encryptionTypes[wifiConfigurationSettings.Encryption], HttpUtility.UrlEncode(wifiConfigurationSettings.Key), sessionKey));
 
             _log.Debug("After WiFi Reseting");
             // The values read back are thrown away; the call only reads the device again after the
@@ -453,13 +452,13 @@ namespace Nordavo.Configurator.CustomConfigurators
                 var backupLink = "/backupsettings.conf";
                 var response = this.httpHelper.MakeHttpWebRequest(backupLink, string.Empty, "GET");
 
-                // Any failure is logged and not rethrown, so a missing or partly written file is
-                // the only sign that saving failed.
                 File.WriteAllText(savedConfigFilename, response);
             }
             catch (Exception ex)
             {
+                // Logged and rethrown, so the caller does not go on as if the settings were saved.
                 _log.Error(ex);
+                throw;
             }
         }
     }

@@ -19,8 +19,8 @@ namespace Nordavo.Configurator.Settings
                                         SchemeSteps = new List<StepConfig>(),
                                         SchemeErrors = new List<StepConfig>(),
                                     };
-            schemeConfigClone.SchemeSteps.AddRange(SchemeSteps);
-            schemeConfigClone.SchemeErrors.AddRange(SchemeErrors);
+            if (SchemeSteps != null) schemeConfigClone.SchemeSteps.AddRange(SchemeSteps);
+            if (SchemeErrors != null) schemeConfigClone.SchemeErrors.AddRange(SchemeErrors);
             return schemeConfigClone;
         }
     }

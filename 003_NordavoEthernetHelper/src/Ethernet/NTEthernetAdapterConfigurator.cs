@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Management;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -21,8 +22,8 @@ namespace Nordavo.EthernetHelper.Ethernet
         private static NTEthernetAdapterConfigurator _instance;
 
         /// <summary>
-        /// Static, so once set, the generated address is reused by every later static-IP call for
-        /// the life of the process, whatever IP is passed in.
+        /// The last generated address; SetStaticIP clears it before each draw, so every call and
+        /// its retry get a new address from the IP passed in.
         /// </summary>
         private static string _ramdomIp;
 
@@ -100,20 +101,22 @@ namespace Nordavo.EthernetHelper.Ethernet
                     "SELECT Ndis80211ReceivedSignalStrength FROM  MSNdis_80211_ReceivedSignalStrength where InstanceName=\"{0}\"",
                     EscapeWql(instanceName));
                 var query = new ObjectQuery(queryString);
-                var searcher = new ManagementObjectSearcher(scope, query);
-                ManagementObjectCollection queryCollection = searcher.Get();
-                ManagementObjectCollection.ManagementObjectEnumerator enumerator = queryCollection.GetEnumerator();
-                ManagementBaseObject signalStrengthInfoStore = null;
-                while (enumerator.MoveNext())
+                using (var searcher = new ManagementObjectSearcher(scope, query))
+                using (ManagementObjectCollection queryCollection = searcher.Get())
                 {
-                    signalStrengthInfoStore = (ManagementBaseObject)enumerator.Current;
-                }
-                if (signalStrengthInfoStore != null)
-                {
-                    // Read only for logging; finding a row is what marks the adapter as wireless.
-                    var signalStrength = (int)signalStrengthInfoStore["Ndis80211ReceivedSignalStrength"];
-                    _log.Info(signalStrength);
-                    return false;
+                    ManagementObjectCollection.ManagementObjectEnumerator enumerator = queryCollection.GetEnumerator();
+                    ManagementBaseObject signalStrengthInfoStore = null;
+                    while (enumerator.MoveNext())
+                    {
+                        signalStrengthInfoStore = (ManagementBaseObject)enumerator.Current;
+                    }
+                    if (signalStrengthInfoStore != null)
+                    {
+                        // Read only for logging; finding a row is what marks the adapter as wireless.
+                        var signalStrength = (int)signalStrengthInfoStore["Ndis80211ReceivedSignalStrength"];
+                        _log.Info(signalStrength);
+                        return false;
+                    }
                 }
             }
             catch (ManagementException)
@@ -150,24 +153,26 @@ namespace Nordavo.EthernetHelper.Ethernet
 
             try
             {
-                var searcher = new ManagementObjectSearcher("root/WMI",
-                                                            "SELECT * FROM MSNdis_EthernetPermanentAddress");
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (var searcher = new ManagementObjectSearcher("root/WMI",
+                                                                   "SELECT * FROM MSNdis_EthernetPermanentAddress"))
                 {
-                    // Per-object try, so one failing adapter does not stop the scan of the rest.
-                    try
+                    foreach (ManagementObject queryObj in searcher.Get())
                     {
-                        string instanceName = queryObj["InstanceName"].ToString();
-                        if (!WiredMediaType(instanceName))
+                        // Per-object try, so one failing adapter does not stop the scan of the rest.
+                        try
                         {
-                            var ndisPermanentAddress = (ManagementBaseObject)queryObj["NdisPermanentAddress"];
-                            var address = (byte[])ndisPermanentAddress["Address"];
-                            mac.Add(GetMac(address));
+                            string instanceName = queryObj["InstanceName"].ToString();
+                            if (!WiredMediaType(instanceName))
+                            {
+                                var ndisPermanentAddress = (ManagementBaseObject)queryObj["NdisPermanentAddress"];
+                                var address = (byte[])ndisPermanentAddress["Address"];
+                                mac.Add(GetMac(address));
+                            }
                         }
-                    }
-                    catch (ManagementException ex)
-                    {
-                        LogManagementException(ex);
+                        catch (ManagementException ex)
+                        {
+                            LogManagementException(ex);
+                        }
                     }
                 }
             }
@@ -354,10 +359,11 @@ namespace Nordavo.EthernetHelper.Ethernet
                         string[][] ipaddresses = new string[2][];
 
                         ipaddresses[0] = ip.Split(',');
-                        ipaddresses[1] = new[] { subnet };
+                        // One mask per address, as EnableStatic takes them in pairs.
+                        ipaddresses[1] = ipaddresses[0].Select(address => subnet).ToArray();
 
-                        // GetRandomIP caches its first result, so the retry below reuses the same
-                        // address rather than picking a new one.
+                        // A new address for this call, and below a new one for the retry.
+                        _ramdomIp = null;
                         ipaddresses[0][0] = GetRandomIP(ipaddresses[0][0]);
                         _log.Info("New IP - " + ipaddresses[0][0]);
 
@@ -373,7 +379,8 @@ namespace Nordavo.EthernetHelper.Ethernet
                         // returns true.
                         if (result != 0 || result == null)
                         {
-                            ipaddresses[0][0] = GetRandomIP(ipaddresses[0][0]);
+                            _ramdomIp = null;
+                            ipaddresses[0][0] = GetRandomIP(ip.Split(',')[0]);
                             _log.Info("New IP - " + ipaddresses[0][0]);
                             result = queryObj.InvokeMethod("EnableStatic", (object[])ipaddresses) as uint?;
                             _log.Info("EnableStatic2 - " + result);
@@ -398,8 +405,8 @@ namespace Nordavo.EthernetHelper.Ethernet
 
         /// <summary>
         /// Only adapter is checked; the gateway and dnsSearchOrder arguments are not used. The
-        /// gateway is taken from the adapter's current DefaultIPGateway, so a null or empty array
-        /// throws, and that is rethrown as EthernetConfigurationException.
+        /// gateway is taken from the adapter's current DefaultIPGateway, and kept only when it has
+        /// one.
         /// </summary>
         public override bool SetToDHCPMode(EthernetAdapter adapter, string gateway, string dnsSearchOrder)
         {
@@ -425,13 +432,16 @@ namespace Nordavo.EthernetHelper.Ethernet
                         queryObj.InvokeMethod("SetDNSServerSearchOrder", newDNS, null);
 
                         var gatewayIP = (string[])queryObj["DefaultIPGateway"];
-                        ManagementBaseObject gatewayMethod = queryObj.GetMethodParameters("EnableStatic");
-                        ManagementBaseObject setMethod = queryObj.GetMethodParameters("SetGateways");
-                        // Only the last current gateway is kept, at cost metric 1.
-                        setMethod["DefaultIPGateway"] = new[] { gatewayIP[gatewayIP.Length - 1] };
-                        setMethod["GatewayCostMetric"] = new[] { 1 };
-                        queryObj.InvokeMethod("EnableStatic", gatewayMethod, null);
-                        queryObj.InvokeMethod("SetGateways", setMethod, null);
+                        if (gatewayIP != null && gatewayIP.Length > 0)
+                        {
+                            ManagementBaseObject gatewayMethod = queryObj.GetMethodParameters("EnableStatic");
+                            ManagementBaseObject setMethod = queryObj.GetMethodParameters("SetGateways");
+                            // Only the last current gateway is kept, at cost metric 1.
+                            setMethod["DefaultIPGateway"] = new[] { gatewayIP[gatewayIP.Length - 1] };
+                            setMethod["GatewayCostMetric"] = new[] { 1 };
+                            queryObj.InvokeMethod("EnableStatic", gatewayMethod, null);
+                            queryObj.InvokeMethod("SetGateways", setMethod, null);
+                        }
 
                         newDNS["DNSServerSearchOrder"] = null;
                         queryObj.InvokeMethod("EnableDHCP", null, null);
@@ -459,7 +469,9 @@ namespace Nordavo.EthernetHelper.Ethernet
                     throw new ArgumentException("ip incorrect");
                 }
                 int rnd = _randomGenerator.Next(1, 25);
-                int lastPart = rnd + int.Parse(parts[parts.Length - 1]);
+                int lastPart = int.Parse(parts[parts.Length - 1]);
+                // Counted down instead where counting up would pass 254.
+                lastPart = lastPart + rnd > 254 ? lastPart - rnd : lastPart + rnd;
 
                 var sb = new StringBuilder();
                 for (int i = 0; i < parts.Length - 1; i++)

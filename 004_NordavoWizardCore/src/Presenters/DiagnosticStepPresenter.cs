@@ -151,12 +151,21 @@ namespace Nordavo.WizardCore.Presenters
 
         /// <summary>
         /// Called on completion of BeginDiagnostic, possibly off the UI thread. The final report is
-        /// applied again, then the handler is removed.
+        /// applied again, then the handler is removed; a diagnostic that ended with an error counts
+        /// as failed.
         /// </summary>
         private void DiagnosticCallback(IAsyncResult result)
         {
-            var report = Configurator.EndDiagnostic(result);
-            NewReport(report);
+            try
+            {
+                var report = Configurator.EndDiagnostic(result);
+                NewReport(report);
+            }
+            catch (Exception e)
+            {
+                _log.Fatal(e.ToString());
+                WizardContext.CurrentConfig.ConfigurationSuccsessful = false;
+            }
             Configurator.NewReport -= NewReport;
 
             View.SetStartDiagnosticControlVisibleState(true);

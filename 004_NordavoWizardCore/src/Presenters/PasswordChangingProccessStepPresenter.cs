@@ -31,9 +31,10 @@ namespace Nordavo.WizardCore.Presenters
                 WizardContext.PasswordChangingResult =
                     WizardContext.CurrentConfig.ModemInfo.SetNewPassword(password);
 
-                // This message is set even when SetNewPassword returns false; the result flag
-                // tells the outcome.
-                WizardContext.PasswordChangingMessage = "Смена пароля прошла успешно.";
+                // The message follows the result flag.
+                WizardContext.PasswordChangingMessage = WizardContext.PasswordChangingResult
+                                                            ? "Смена пароля прошла успешно."
+                                                            : "Ошибка, пароль не сменен!";
             }
             catch (ModemUnreachableException)
             {

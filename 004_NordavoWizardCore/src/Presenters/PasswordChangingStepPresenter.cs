@@ -20,12 +20,14 @@ namespace Nordavo.WizardCore.Presenters
             // Navigating Back skips validation completely.
             if (e.Direction != NavigateDirection.Forward) return;
 
-            // Declining the change goes straight to FinishStep, skipping the change step.
+            // Declining the change goes straight to FinishStep, skipping the change step; choosing
+            // it, after a Back, leads to the change step again.
             if (!View.ChangePassword)
             {
                 NextStepId = "FinishStep";
                 return;
             }
+            NextStepId = "PasswordChangingProccessStep";
 
             e.Cancel = !_passwordRegex.IsMatch(View.Password);
             View.SetPasswordError(e.Cancel);

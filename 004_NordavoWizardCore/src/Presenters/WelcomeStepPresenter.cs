@@ -25,13 +25,13 @@ namespace Nordavo.WizardCore.Presenters
         {
             // The mode is chosen before the base validation so that the next steps see it.
             WizardContext.CurrentMode = View.UpdateChecked ? WizardMode.Update : WizardMode.Configuration;
-            // A direct cast: it throws unless the current model is ThreeG_Wifi_Tv_Sip_Router.
-            ThreeG_Wifi_Tv_Sip_Router router = (ThreeG_Wifi_Tv_Sip_Router)WizardContext.CurrentConfig.ModemInfo;
             switch (WizardContext.CurrentMode)
             {
                 case WizardMode.Configuration:
                     break;
                 case WizardMode.Update:
+                    // A direct cast, made only here: update mode needs the ThreeG_Wifi_Tv_Sip_Router.
+                    ThreeG_Wifi_Tv_Sip_Router router = (ThreeG_Wifi_Tv_Sip_Router)WizardContext.CurrentConfig.ModemInfo;
                     // Advanced setup marks the other features DoNotSave and enables only the 3G
                     // setting.
                     router.SetToDefaultConfiguration = true;

@@ -130,8 +130,8 @@ namespace Nordavo.WizardCore.Settings
         _modemsDictionary.Add(new DictionaryEntry(item.Manufacturer, item.ModelName), item);
       }
 
-      // This replaces the empty table from the constructor.
-      _regionConfigsDictionary = BuildRegionConfigsDictionary(RegionsSettings.RegionConfigsList);
+      // This replaces the empty table from the constructor; no stored regions give an empty table.
+      _regionConfigsDictionary = BuildRegionConfigsDictionary(RegionsSettings.RegionConfigsList ?? new List<RegionConfig>());
     }
 
     /// <summary>
