@@ -252,8 +252,8 @@ namespace Nordavo.Configurator
 
 			        try
 			        {
-				        var method = ConfiguratorFactory.CreateConfiguratorInstance<IRouterConfigurator>(configConfigurator, ConnectionSettings, CredentialsForm);
-				        if (method == null)
+				        var configurator = ConfiguratorFactory.CreateConfiguratorInstance<IRouterConfigurator>(configConfigurator, ConnectionSettings, CredentialsForm);
+				        if (configurator == null)
 				        {
 					        UserInformer.ShowWarning(string.Format("Произошла внутренняя ошибка, конфигуратор {0} не является типом IRouterConfigurator.", 
                             configConfigurator.ClassName), null, "@00000");
@@ -261,13 +261,13 @@ namespace Nordavo.Configurator
 				        }
 				        try
 				        {
-					        method.TestEthernet(askCredentials);
+					        configurator.TestEthernet(askCredentials);
 				        }
 				        catch (ModemRestoreRequiedException e)
 				        {
 					        __log.Warn(e.ToString());
 				        }
-				        _currentRouterConfigurator = method;
+				        _currentRouterConfigurator = configurator;
 				        return;
 			        }
 			        catch (TypeLoadException exception)

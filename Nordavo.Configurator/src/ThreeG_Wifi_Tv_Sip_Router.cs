@@ -111,11 +111,11 @@ namespace Nordavo.Configurator
                     System.Threading.Thread.Sleep(10000);
                 }
                 // Получаем состояние ppp0
-                ReportBase thgresult = configurator.GetThreeGState(SelectedWanConnectionType);
+                ReportBase threeGState = configurator.GetThreeGState(SelectedWanConnectionType);
 
                 // The nested 3G report goes under "ThreeGState", and the whole result is then
                 // pushed to the caller.
-                result.AddOrChangeItem("ThreeGState", thgresult);
+                result.AddOrChangeItem("ThreeGState", threeGState);
                 newStateMessage(result);
                 // The reconnect prompt follows either unplug prompt, PPPoE or DSL.
                 if (pppoeStatus == Status.Successfully || dslStatus == Status.Successfully)
