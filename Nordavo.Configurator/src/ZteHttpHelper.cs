@@ -22,12 +22,12 @@ namespace Nordavo.Configurator
         private readonly Func<HttpWebRequest, ConnectionSettings> _authorizationRequest;
         private readonly Regex _authorizationRequireRegex;
         private readonly IMakeHttpRequest _iMakeHttpRequest;
-        private readonly Regex _incorectAuthorizationRegex;
+        private readonly Regex _incorrectAuthorizationRegex;
         private ICredentialsForm _credentialsForm;
 
         public ZteHttpHelper(ConnectionSettings connectionSettings, ICredentialsForm credentialsForm,
                              IMakeHttpRequest makeHttpRequest, Func<HttpWebRequest, ConnectionSettings> authorizationRequest,
-                             Regex authorizationRequireRegex, Regex incorectAuthorizationRegex)
+                             Regex authorizationRequireRegex, Regex incorrectAuthorizationRegex)
         {
             // Only connectionSettings is checked here.
             if (connectionSettings == null) throw new ArgumentNullException("connectionSettings");
@@ -35,7 +35,7 @@ namespace Nordavo.Configurator
             CurrentConnectionSettings = connectionSettings;
             _credentialsForm = credentialsForm;
             _iMakeHttpRequest = makeHttpRequest;
-            _incorectAuthorizationRegex = incorectAuthorizationRegex;
+            _incorrectAuthorizationRegex = incorrectAuthorizationRegex;
             _authorizationRequireRegex = authorizationRequireRegex;
             _authorizationRequest = authorizationRequest;
         }
@@ -241,7 +241,7 @@ namespace Nordavo.Configurator
         private void DoAuthorization(bool askCredentials)
         {
             var response = _iMakeHttpRequest.MakeHttpRequest(_authorizationRequest.Invoke(CurrentConnectionSettings),true);
-            if (_incorectAuthorizationRegex.IsMatch(response))
+            if (_incorrectAuthorizationRegex.IsMatch(response))
             {
                 if (askCredentials)
                 {

@@ -14,7 +14,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
     public class FtpFirmwareProvider : IFirmwareProvider
     {
         private static readonly ILog _log = LogManager.GetLogger(typeof(FtpFirmwareProvider));
-        private readonly string _downloadDestanation;
+        private readonly string _downloadDestination;
         private readonly Regex _firmVersionRegex;
         private readonly int _retryTimeout;
         private readonly string _serverLogin;
@@ -27,7 +27,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
             _serverLogin = serverLogin;
             _serverPassword = serverPassword;
             _retryTimeout = retryTimeout;
-            _downloadDestanation = downloadDestanation;
+            _downloadDestination = downloadDestanation;
             _firmVersionRegex = new Regex(firmwareRegex, RegexOptions.Compiled);
         }
 
@@ -94,8 +94,8 @@ namespace Nordavo.Configurator.FirmwareUpdate
 
         private string DownloadFirmware(string filename)
         {
-            string firmwarepath = Path.Combine(_downloadDestanation, filename);
-            if (!IsInsideDownloadDestanation(firmwarepath))
+            string firmwarepath = Path.Combine(_downloadDestination, filename);
+            if (!IsInsideDownloadDestination(firmwarepath))
             {
                 _log.Error("Firmware file name points outside of the download folder: " + filename);
                 return string.Empty;
@@ -110,9 +110,9 @@ namespace Nordavo.Configurator.FirmwareUpdate
             return firmwarepath;
         }
 
-        private bool IsInsideDownloadDestanation(string path)
+        private bool IsInsideDownloadDestination(string path)
         {
-            string basePath = Path.GetFullPath(string.IsNullOrEmpty(_downloadDestanation) ? "." : _downloadDestanation);
+            string basePath = Path.GetFullPath(string.IsNullOrEmpty(_downloadDestination) ? "." : _downloadDestination);
             if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 basePath += Path.DirectorySeparatorChar;
@@ -169,11 +169,11 @@ namespace Nordavo.Configurator.FirmwareUpdate
             }
         }
 
-        private string DownloadFile(string filename, string destanation)
+        private string DownloadFile(string filename, string destination)
         {
             byte[] fileContent = GetFileContent(filename);
 
-            File.WriteAllBytes(destanation, fileContent);
+            File.WriteAllBytes(destination, fileContent);
 
             return FileHelper.СomputeFileMd5(fileContent);
         }
