@@ -33,14 +33,14 @@ namespace Nordavo.Configurator.CustomConfigurators
 
         /// <summary>
         /// The session key appears in two page layouts: as a JS variable here, and appended to a
-        /// URL in _sessionKeyRegex2; each page has to be read with the regex that matches its
+        /// URL in _sessionKeyInUrlRegex; each page has to be read with the regex that matches its
         /// layout.
         /// </summary>
         private static readonly Regex _sessionKeyRegex = new Regex(@"var\ssessionKey='(?<sessionkey>\d+)'", RegexOptions.Compiled);
 
         private static readonly Regex _wscModeRegex = new Regex(@"var\s+WscMode\s+=\s+'(?<wscMode>\S+)'", RegexOptions.Compiled);
 
-        private static readonly Regex _sessionKeyRegex2 = new Regex(@"sessionKey=(?<sessionkey>\d+)'", RegexOptions.Compiled);
+        private static readonly Regex _sessionKeyInUrlRegex = new Regex(@"sessionKey=(?<sessionkey>\d+)'", RegexOptions.Compiled);
      
         /// <summary>
         /// Maps each encryption mode to the wlAuthMode value the device form takes; an encryption
@@ -100,7 +100,7 @@ namespace Nordavo.Configurator.CustomConfigurators
             // The form page is read first for a fresh session key, which the following CGI request
             // has to carry.
             var resp = this.httpHelper.MakeHttpWebRequest("/modeminfo.html", string.Empty);
-            var sessionKey = _sessionKeyRegex2.Match(resp).Groups["sessionkey"].Value;
+            var sessionKey = _sessionKeyInUrlRegex.Match(resp).Groups["sessionkey"].Value;
 
             // The pin goes into the query string without URL encoding.
             this.httpHelper.MakeHttpWebRequest(string.Format("/modeminfo.cgi?enableBackup={0}&Pin={1}&sessionKey={2}", enable ? "1" : "0", pin, sessionKey));
@@ -135,7 +135,7 @@ namespace Nordavo.Configurator.CustomConfigurators
             // Each settings request needs a session key read from the page just before it, so the
             // page read and the request stay paired.
             var resp = this.httpHelper.MakeHttpWebRequest("/wlcfg.html", string.Empty);
-            var sessionKey = _sessionKeyRegex2.Match(resp).Groups["sessionkey"].Value;
+            var sessionKey = _sessionKeyInUrlRegex.Match(resp).Groups["sessionkey"].Value;
 
             // The SSID is URL encoded, so spaces or symbols such as & in it reach the device as typed.
             this.httpHelper.MakeHttpWebRequest(string.Format("/wlcfg.wl?wlSsidIdx=0&wlEnbl={2}&wlHide=0&wlAPIsolation=0&wlSsid={0}&wlCountry=RU&wlMaxAssoc=16&wlDisableWme=0&wlEnableWmf=0&wlSyncNvram=1&sessionKey={1}", HttpUtility.UrlEncode(wifiConfigurationSettings.SSID), sessionKey, enable ? "1" : "0"));
@@ -378,7 +378,7 @@ namespace Nordavo.Configurator.CustomConfigurators
         protected override void OnSetDefaultConfiguration()
         {
             var resp = this.httpHelper.MakeHttpWebRequest("/defaultsettings.html");
-            var sessionKey = _sessionKeyRegex2.Match(resp).Groups["sessionkey"].Value;
+            var sessionKey = _sessionKeyInUrlRegex.Match(resp).Groups["sessionkey"].Value;
             this.httpHelper.MakeHttpWebRequest("/restoreinfo.cgi?sessionKey=" + sessionKey);
             // Waits 90 seconds for the factory reset and reboot to finish.
             Thread.Sleep(90000);
