@@ -138,7 +138,7 @@ namespace Nordavo.Configurator
             builder.Append(base.ToString());
 
             // Домашний кинозал Altatia.TV
-            if (TvSetting != 0)
+            if (TvSetting != SettingState.Disable)
             {
                 builder.AppendLine();
                 builder.AppendLine("    Домашний кинозал Altatia.TV:");

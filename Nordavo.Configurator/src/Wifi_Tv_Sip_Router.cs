@@ -34,7 +34,7 @@ namespace Nordavo.Configurator
             builder.Append(base.ToString());
          
             // Беспроводная сеть(WiFi)
-            if (WiFi != 0)
+            if (WiFi != SettingState.Disable)
             {
                 builder.AppendLine();
                 builder.AppendLine("    Беспроводная сеть (Wi-Fi):");
