@@ -83,8 +83,7 @@ namespace Nordavo.Configurator
                     {
                         Thread.Sleep(2000);
                     }
-                    var res =_iMakeHttpRequest.MakeHttpRequest(url, parameters, method, timeout, expectResponse, CurrentConnectionSettings);
-                    return res;
+                    return _iMakeHttpRequest.MakeHttpRequest(url, parameters, method, timeout, expectResponse, CurrentConnectionSettings);
 				}
                 catch (IOException e)
                 {
