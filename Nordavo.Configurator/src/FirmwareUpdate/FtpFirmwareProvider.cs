@@ -154,7 +154,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
             catch (WebException ex)
             {
                 _log.Error(ex);
-                throw new FtpNowAvailableException((ex).Message, ex);
+                throw new FtpNowAvailableException(ex.Message, ex);
             }
             finally
             {
