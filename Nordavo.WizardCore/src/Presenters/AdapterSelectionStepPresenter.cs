@@ -32,9 +32,9 @@ namespace Nordavo.WizardCore.Presenters
       if (EthernetAdapterConfiguratorManager.Current.Adapters.Count == 1)
       {
         // The key collection has no indexer, so an enumerator is used to read its single key.
-        var e0 = EthernetAdapterConfiguratorManager.Current.Adapters.Keys.GetEnumerator();
-        e0.MoveNext();
-        WizardContext.CurrentConfig.AdapterDescription = e0.Current;
+        var keyEnumerator = EthernetAdapterConfiguratorManager.Current.Adapters.Keys.GetEnumerator();
+        keyEnumerator.MoveNext();
+        WizardContext.CurrentConfig.AdapterDescription = keyEnumerator.Current;
         e.Skip = true;
         return;
       }

@@ -16,9 +16,9 @@ namespace Nordavo.WizardCore.Presenters
         public override void OnBeforeShowStep(OnBeforeShowStepEventArgs e)
         {
             // Only the last scheme step is shown; an empty SchemeSteps list makes GetRange throw.
-            List<StepConfig> abc = WizardContext.CurrentConfig.ModemInfo.CurrentSchemeConfig.SchemeSteps;
+            List<StepConfig> allSchemeSteps = WizardContext.CurrentConfig.ModemInfo.CurrentSchemeConfig.SchemeSteps;
             // SchemeSteps must be set before the base call, which uses it when showing the step.
-            SchemeSteps = abc.GetRange(abc.Count - 1, 1);
+            SchemeSteps = allSchemeSteps.GetRange(allSchemeSteps.Count - 1, 1);
             base.OnBeforeShowStep(e);
         }
     }
