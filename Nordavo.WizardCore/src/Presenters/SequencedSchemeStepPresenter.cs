@@ -15,7 +15,7 @@ namespace Nordavo.WizardCore.Presenters
     {
         private string _confirmationMessage;
         private int _currentStepIndex;
-        private string _initiaName;
+        private string _initialName;
 
         public SequencedSchemeStepPresenter(string id, ISchemeStepViewBaseView view, ICustomWizardContext wizardContext)
             : base(id, view, wizardContext)
@@ -48,9 +48,9 @@ namespace Nordavo.WizardCore.Presenters
 
             // The first Name seen is kept as a format template; later pages overwrite Name, so it
             // must not be re-read.
-            if (string.IsNullOrEmpty(_initiaName))
+            if (string.IsNullOrEmpty(_initialName))
             {
-                _initiaName = base.Name;
+                _initialName = base.Name;
             }
 
             // With no schemes the whole step is skipped.
@@ -81,7 +81,7 @@ namespace Nordavo.WizardCore.Presenters
             }
             // The template takes {0} as the 1-based page and {1} as the total; with 3 schemes the
             // second page shows "2" and "3".
-            Name = string.Format(_initiaName, currentStepIndex + 1, SchemeSteps.Count);
+            Name = string.Format(_initialName, currentStepIndex + 1, SchemeSteps.Count);
             StepConfig currentStep = SchemeSteps[currentStepIndex];
             // The image paths are opened from disk on every page; a missing file throws here.
             View.SetSchemes(Image.FromFile(currentStep.Main),
