@@ -35,10 +35,10 @@ namespace Nordavo.WizardCore.Presenters
 
             // Cleared before the update starts, so the update runs once per request.
             WizardContext.DoUpdate = false;
-            Configurator.BeginUpdate(WizardContext.CurrentConfig.ModemInfo, true, ConfigurationCallback);
+            Configurator.BeginUpdate(WizardContext.CurrentConfig.ModemInfo, true, UpdateCallback);
         }
 
-        private void ConfigurationCallback(IAsyncResult result)
+        private void UpdateCallback(IAsyncResult result)
         {
             Configurator.NewStateMessage -= View.UpdateStatus;
             try
