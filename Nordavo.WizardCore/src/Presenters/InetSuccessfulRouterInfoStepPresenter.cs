@@ -18,8 +18,7 @@ namespace Nordavo.WizardCore.Presenters
     {
       base.OnBeforeShowStep(e);
       // An empty address clears the help link for this page.
-      var args = new UpdateCurrentHelpAddressEventArgs {CurrentHelpAddress = string.Empty};
-      InvokeUpdateCurrentHelpAddress(args);
+      InvokeUpdateCurrentHelpAddress(new UpdateCurrentHelpAddressEventArgs {CurrentHelpAddress = string.Empty});
     }
   }
 }

@@ -51,8 +51,7 @@ namespace Nordavo.WizardCore.Presenters
       View.NoPin = _threeG_Wifi_Tv_Sip_Router.NoPin;
 
       // Points the help link at this page.
-      var args = new UpdateCurrentHelpAddressEventArgs {CurrentHelpAddress = "config ADSL.htm"};
-      InvokeUpdateCurrentHelpAddress(args);
+      InvokeUpdateCurrentHelpAddress(new UpdateCurrentHelpAddressEventArgs {CurrentHelpAddress = "config ADSL.htm"});
     }
 
     public override void OnValidateStep(OnValidateStepEventArgs e)
