@@ -41,7 +41,7 @@ namespace Nordavo.WizardCore.Presenters
             catch (Exception ex)
             {
                 _log.Fatal(ex.ToString());
-                // If configuration fails, all settings are reset to Normal before the config is
+                // If configuration fails, all settings are reset to Disable before the config is
                 // saved.
                 WizardContext.CurrentConfig.ModemInfo.SetAllSettings(SettingState.Disable);
             }
@@ -51,7 +51,7 @@ namespace Nordavo.WizardCore.Presenters
                 Config.SaveConfig(WizardContext.CurrentConfig);
             }
 
-            // Manual diagnostic setups go to the diagnostic question instead of the default next
+            // Bridge setups go to the diagnostic question instead of the default next
             // step.
             if (WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType == ConfigurationType.Bridge)
             {

@@ -7,8 +7,8 @@ using Nordavo.WizardEngine;
 namespace Nordavo.WizardCore.Presenters
 {
     /// <summary>
-    /// Maps the radio choice to a configuration type: checked means ADSL bridge, unchecked means
-    /// Internet.
+    /// Maps the radio choice to a configuration type: checked means Router, unchecked means
+    /// Bridge.
     /// </summary>
     internal class ConfigurationTypeSelectionStepPresenter : CustomStepPresenter<IConfigurationTypeSelectionStepView>
     {

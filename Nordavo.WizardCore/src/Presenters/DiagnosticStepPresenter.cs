@@ -97,7 +97,7 @@ namespace Nordavo.WizardCore.Presenters
         }
 
         /// <summary>
-        /// Records the internet flag and chooses the help page from the first non-Ok status; later
+        /// Records the internet flag and chooses the help page from the first non-Successfully status; later
         /// statuses do not change it.
         /// </summary>
         private void SetDiagnosticStatus(string key, Status status)

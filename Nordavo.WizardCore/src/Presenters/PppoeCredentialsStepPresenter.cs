@@ -9,7 +9,7 @@ using Nordavo.WizardEngine;
 namespace Nordavo.WizardCore.Presenters
 {
     /// <summary>
-    /// Presenter for the PPPoE login and password step. It is shown only for the ADSL bridge
+    /// Presenter for the PPPoE login and password step. It is shown only for the Router
     /// configuration type and is skipped otherwise.
     /// </summary>
     internal class PppoeCredentialsStepPresenter : CustomStepPresenter<IPppoeCredentialsStepView>

@@ -52,8 +52,8 @@ namespace Nordavo.WizardCore.Presenters
                 checkingResult = false;
             }
 
-            // Success leads to region selection in initial setup or to manual PPPoE in advanced
-            // setup; failure goes to the failure page in both. Other modes keep the default next
+            // Success leads to region selection in configuration mode or to manual PPPoE in update
+            // mode; failure goes to the failure page in both. Other modes keep the default next
             // step.
             switch (WizardContext.CurrentMode)
             {

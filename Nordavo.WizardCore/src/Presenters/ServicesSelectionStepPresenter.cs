@@ -42,7 +42,7 @@ namespace Nordavo.WizardCore.Presenters
             {
                 _modem_wifi.WiFi = SettingState.Enable;
             }
-            // ADSL is enabled only for the ADSL bridge configuration; every other type disables
+            // ADSL is enabled only for the Router configuration; every other type disables
             // it.
             WizardContext.CurrentConfig.ModemInfo.ADSL = WizardContext.CurrentConfig.ModemInfo.SelectedConfigurationType ==
                                                          ConfigurationType.Router

@@ -15,7 +15,7 @@ namespace Nordavo.WizardCore.Presenters
         {
             base.OnBeforeShowStep(e);
             View.SetResult(WizardContext.UpdateResult, WizardContext.UpdateMessage);
-            // Only the initial setup branches by configuration type; in other modes NextStepId
+            // Only configuration mode branches by configuration type; in other modes NextStepId
             // keeps its default.
             if (WizardContext.CurrentMode == WizardMode.Configuration)
             {

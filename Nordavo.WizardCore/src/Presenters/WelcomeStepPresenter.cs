@@ -32,7 +32,7 @@ namespace Nordavo.WizardCore.Presenters
                 case WizardMode.Update:
                     // A direct cast, made only here: update mode needs the ThreeG_Wifi_Tv_Sip_Router.
                     ThreeG_Wifi_Tv_Sip_Router router = (ThreeG_Wifi_Tv_Sip_Router)WizardContext.CurrentConfig.ModemInfo;
-                    // Advanced setup marks the other features DoNotSave and enables only the 3G
+                    // Update mode marks the other features Same and enables only the 3G
                     // setting.
                     router.SetToDefaultConfiguration = true;
                     router.ADSL = SettingState.Same;
