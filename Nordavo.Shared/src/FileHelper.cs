@@ -21,7 +21,7 @@ namespace Nordavo.Shared
         /// </summary>
         /// <param name="file"> Запись. </param>
         /// <returns> MD5 сумма файла в строковом представлении . </returns>
-        public static string СomputeFileMd5(byte[] file)
+        public static string ComputeFileMd5(byte[] file)
         {
             if (file == null)
             {

@@ -175,7 +175,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
 
             File.WriteAllBytes(destanation, fileContent);
 
-            return FileHelper.СomputeFileMd5(fileContent);
+            return FileHelper.ComputeFileMd5(fileContent);
         }
 
         private IList<string> GetFileList()
