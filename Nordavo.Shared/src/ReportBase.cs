@@ -20,10 +20,6 @@ namespace Nordavo.Shared
     {
         protected Dictionary<string, object> _result = new Dictionary<string, object>();
         /// <summary>
-        /// Local delegate matching Func, so the renderer table has a fixed signature.
-        /// </summary>
-        protected delegate R Func<in A, out R>(A arg);
-        /// <summary>
         /// Per-type renderers for readable output; types absent here fall back to ToString.
         /// </summary>
         private static readonly IDictionary<Type, Func<object, string>> _toStringMethods;
