@@ -50,14 +50,11 @@ namespace Nordavo.Shared
                         {
                             typeof(bool), val => 
                             { 
-                                // A constant is needed because switch case labels must be
-                                // compile-time constants.
-                                const bool isTrue = true;
                                 switch((bool)val)
                                 {
-                                    case isTrue:
+                                    case true:
                                         return "Да";
-                                    case !isTrue:
+                                    case false:
                                         return "Нет";
                                     // Never reached, since a bool is only true or false.
                                     default:
