@@ -109,19 +109,19 @@ namespace Nordavo.Shared
 
             // Backslash separates levels; "Line\Speed" stores Speed inside the child report named
             // Line.
-            var indexs = key.Split('\\');
+            var segments = key.Split('\\');
 
-            if (indexs.Length > 1)
+            if (segments.Length > 1)
             {
                 ReportBase reportBase = null;
                 bool isContainsKey = false;
 
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
                     isContainsKey = true;
                     // An existing non-report value under this name is replaced by a new child
                     // report.
-                    reportBase = Result[indexs[0]] as ReportBase;
+                    reportBase = Result[segments[0]] as ReportBase;
                 }
 
                 if (reportBase == null)
@@ -130,25 +130,25 @@ namespace Nordavo.Shared
                 }
 
                 // Passes the rest of the key down; "a\b\c" passes "b\c" to child "a".
-                reportBase.AddOrChangeItem(key.Substring(1 + indexs[0].Length), value);
+                reportBase.AddOrChangeItem(key.Substring(1 + segments[0].Length), value);
                 if (isContainsKey)
                 {
-                    Result[indexs[0]] = reportBase;
+                    Result[segments[0]] = reportBase;
                 }
                 else
                 {
-                    Result.Add(indexs[0], reportBase);
+                    Result.Add(segments[0], reportBase);
                 }
             }
             else
             {
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
-                    Result[indexs[0]] = value;
+                    Result[segments[0]] = value;
                 }
                 else
                 {
-                    Result.Add(indexs[0], value);
+                    Result.Add(segments[0], value);
                 }
             }
         }
@@ -184,25 +184,25 @@ namespace Nordavo.Shared
                 throw new ArgumentNullException("key");
             }
 
-            var indexs = key.Split('\\');
+            var segments = key.Split('\\');
 
-            if (indexs.Length > 1)
+            if (segments.Length > 1)
             {
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
-                    var reportBase = Result[indexs[0]] as ReportBase;
+                    var reportBase = Result[segments[0]] as ReportBase;
 
                     if (reportBase != null)
                     {
-                        return reportBase.GetValue<T>(key.Substring(1 + indexs[0].Length));
+                        return reportBase.GetValue<T>(key.Substring(1 + segments[0].Length));
                     }
                 }
             }
             else
             {
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
-                    var val = Result[indexs[0]];
+                    var val = Result[segments[0]];
                     // A value of the wrong type counts as absent and throws KeyNotFoundException.
                     if (val is T)
                     {
