@@ -20,10 +20,6 @@ namespace Nordavo.Shared
     {
         protected Dictionary<string, object> _result = new Dictionary<string, object>();
         /// <summary>
-        /// Local delegate matching Func, so the renderer table has a fixed signature.
-        /// </summary>
-        protected delegate R Func<in A, out R>(A arg);
-        /// <summary>
         /// Per-type renderers for readable output; types absent here fall back to ToString.
         /// </summary>
         private static readonly IDictionary<Type, Func<object, string>> _toStringMethods;
@@ -54,14 +50,11 @@ namespace Nordavo.Shared
                         {
                             typeof(bool), val => 
                             { 
-                                // A constant is needed because switch case labels must be
-                                // compile-time constants.
-                                const bool isTrue = true;
                                 switch((bool)val)
                                 {
-                                    case isTrue:
+                                    case true:
                                         return "Да";
-                                    case !isTrue:
+                                    case false:
                                         return "Нет";
                                     // Never reached, since a bool is only true or false.
                                     default:
@@ -116,19 +109,19 @@ namespace Nordavo.Shared
 
             // Backslash separates levels; "Line\Speed" stores Speed inside the child report named
             // Line.
-            var indexs = key.Split('\\');
+            var segments = key.Split('\\');
 
-            if (indexs.Length > 1)
+            if (segments.Length > 1)
             {
                 ReportBase reportBase = null;
                 bool isContainsKey = false;
 
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
                     isContainsKey = true;
                     // An existing non-report value under this name is replaced by a new child
                     // report.
-                    reportBase = Result[indexs[0]] as ReportBase;
+                    reportBase = Result[segments[0]] as ReportBase;
                 }
 
                 if (reportBase == null)
@@ -137,25 +130,25 @@ namespace Nordavo.Shared
                 }
 
                 // Passes the rest of the key down; "a\b\c" passes "b\c" to child "a".
-                reportBase.AddOrChangeItem(key.Substring(1 + indexs[0].Length), value);
+                reportBase.AddOrChangeItem(key.Substring(1 + segments[0].Length), value);
                 if (isContainsKey)
                 {
-                    Result[indexs[0]] = reportBase;
+                    Result[segments[0]] = reportBase;
                 }
                 else
                 {
-                    Result.Add(indexs[0], reportBase);
+                    Result.Add(segments[0], reportBase);
                 }
             }
             else
             {
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
-                    Result[indexs[0]] = value;
+                    Result[segments[0]] = value;
                 }
                 else
                 {
-                    Result.Add(indexs[0], value);
+                    Result.Add(segments[0], value);
                 }
             }
         }
@@ -191,25 +184,25 @@ namespace Nordavo.Shared
                 throw new ArgumentNullException("key");
             }
 
-            var indexs = key.Split('\\');
+            var segments = key.Split('\\');
 
-            if (indexs.Length > 1)
+            if (segments.Length > 1)
             {
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
-                    var reportBase = Result[indexs[0]] as ReportBase;
+                    var reportBase = Result[segments[0]] as ReportBase;
 
                     if (reportBase != null)
                     {
-                        return reportBase.GetValue<T>(key.Substring(1 + indexs[0].Length));
+                        return reportBase.GetValue<T>(key.Substring(1 + segments[0].Length));
                     }
                 }
             }
             else
             {
-                if (Result.ContainsKey(indexs[0]))
+                if (Result.ContainsKey(segments[0]))
                 {
-                    var val = Result[indexs[0]];
+                    var val = Result[segments[0]];
                     // A value of the wrong type counts as absent and throws KeyNotFoundException.
                     if (val is T)
                     {
