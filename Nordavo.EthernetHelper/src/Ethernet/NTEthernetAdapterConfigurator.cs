@@ -25,7 +25,7 @@ namespace Nordavo.EthernetHelper.Ethernet
         /// The last generated address; SetStaticIP clears it before each draw, so every call and
         /// its retry get a new address from the IP passed in.
         /// </summary>
-        private static string _ramdomIp;
+        private static string _randomIp;
 
         private readonly Random _randomGenerator = new Random();
 
@@ -363,7 +363,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                         ipaddresses[1] = ipaddresses[0].Select(address => subnet).ToArray();
 
                         // A new address for this call, and below a new one for the retry.
-                        _ramdomIp = null;
+                        _randomIp = null;
                         ipaddresses[0][0] = GetRandomIP(ipaddresses[0][0]);
                         _log.Info("New IP - " + ipaddresses[0][0]);
 
@@ -379,7 +379,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                         // returns true.
                         if (result != 0 || result == null)
                         {
-                            _ramdomIp = null;
+                            _randomIp = null;
                             ipaddresses[0][0] = GetRandomIP(ip.Split(',')[0]);
                             _log.Info("New IP - " + ipaddresses[0][0]);
                             result = queryObj.InvokeMethod("EnableStatic", (object[])ipaddresses) as uint?;
@@ -461,7 +461,7 @@ namespace Nordavo.EthernetHelper.Ethernet
 
         private string GetRandomIP(string ip)
         {
-            if (string.IsNullOrEmpty(_ramdomIp))
+            if (string.IsNullOrEmpty(_randomIp))
             {
                 string[] parts = ip.Split('.');
                 if (parts.Length < 4)
@@ -479,9 +479,9 @@ namespace Nordavo.EthernetHelper.Ethernet
                     sb.AppendFormat("{0}.", parts[i]);
                 }
                 sb.Append(lastPart);
-                _ramdomIp = sb.ToString();
+                _randomIp = sb.ToString();
             }
-            return _ramdomIp;
+            return _randomIp;
         }
     }
 }
