@@ -215,7 +215,7 @@ namespace Nordavo.EthernetHelper.Ethernet
             Adapters.Clear();
             int index = 1;
             System.Collections.Generic.IList<string> wirelessAdaptersMACList = GetWirelessAdaptersMACList();
-            List<string> strings = new List<string>();
+            List<string> addedMacAddresses = new List<string>();
             try
             {
                 string queryString = "SELECT * FROM Win32_NetworkAdapter";
@@ -258,7 +258,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                                 }
                             }
                             // One entry per MAC; later adapters that share a MAC are skipped.
-                            if (strings.Contains(macAddress))
+                            if (addedMacAddresses.Contains(macAddress))
                             {
                                 continue;
                             }
@@ -291,7 +291,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                                             // is treated as false.
                                             adapter.DhcpEnabled = dhcpEnabled.GetValueOrDefault() && dhcpEnabled.HasValue;
                                             Adapters.Add(string.Format("{0}: {1}", index, description), adapter);
-                                            strings.Add(macAddress);
+                                            addedMacAddresses.Add(macAddress);
                                             _log.InfoFormat("MAC - {0}, {1}", macAddress, description);
                                             index++;
                                             break;
