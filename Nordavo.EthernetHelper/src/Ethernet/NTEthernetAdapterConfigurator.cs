@@ -367,10 +367,10 @@ namespace Nordavo.EthernetHelper.Ethernet
                         ipaddresses[0][0] = GetRandomIP(ipaddresses[0][0]);
                         _log.Info("New IP - " + ipaddresses[0][0]);
 
-                        ManagementBaseObject setIP = queryObj.GetMethodParameters("SetGateways");
+                        ManagementBaseObject newGateway = queryObj.GetMethodParameters("SetGateways");
                         ManagementBaseObject newDNSServer = queryObj.GetMethodParameters("SetDNSServerSearchOrder");
-                        setIP["DefaultIPGateway"] = new[] { gateway };
-                        setIP["GatewayCostMetric"] = new[] { 1 };
+                        newGateway["DefaultIPGateway"] = new[] { gateway };
+                        newGateway["GatewayCostMetric"] = new[] { 1 };
                         newDNSServer["DNSServerSearchOrder"] = dnsSearchOrder.Split(',');
                         var result = queryObj.InvokeMethod("EnableStatic", (object[])ipaddresses) as uint?;
                         _log.Info("EnableStatic1 - " + result);
@@ -387,7 +387,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                         }
                         // Gateway and DNS are applied after EnableStatic whether or not it
                         // succeeded; their return objects are only logged.
-                        ManagementBaseObject resGWAY = queryObj.InvokeMethod("SetGateways", setIP, null);
+                        ManagementBaseObject resGWAY = queryObj.InvokeMethod("SetGateways", newGateway, null);
                         ManagementBaseObject resDNS = queryObj.InvokeMethod("SetDNSServerSearchOrder", newDNSServer, null);
                         _log.Info(resGWAY);
                         _log.Info(resDNS);
@@ -434,13 +434,13 @@ namespace Nordavo.EthernetHelper.Ethernet
                         var gatewayIP = (string[])queryObj["DefaultIPGateway"];
                         if (gatewayIP != null && gatewayIP.Length > 0)
                         {
-                            ManagementBaseObject gatewayMethod = queryObj.GetMethodParameters("EnableStatic");
-                            ManagementBaseObject setMethod = queryObj.GetMethodParameters("SetGateways");
+                            ManagementBaseObject enableStaticParams = queryObj.GetMethodParameters("EnableStatic");
+                            ManagementBaseObject newGateway = queryObj.GetMethodParameters("SetGateways");
                             // Only the last current gateway is kept, at cost metric 1.
-                            setMethod["DefaultIPGateway"] = new[] { gatewayIP[gatewayIP.Length - 1] };
-                            setMethod["GatewayCostMetric"] = new[] { 1 };
-                            queryObj.InvokeMethod("EnableStatic", gatewayMethod, null);
-                            queryObj.InvokeMethod("SetGateways", setMethod, null);
+                            newGateway["DefaultIPGateway"] = new[] { gatewayIP[gatewayIP.Length - 1] };
+                            newGateway["GatewayCostMetric"] = new[] { 1 };
+                            queryObj.InvokeMethod("EnableStatic", enableStaticParams, null);
+                            queryObj.InvokeMethod("SetGateways", newGateway, null);
                         }
 
                         newDNS["DNSServerSearchOrder"] = null;
