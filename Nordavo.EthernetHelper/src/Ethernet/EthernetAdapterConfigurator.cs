@@ -18,7 +18,7 @@ namespace Nordavo.EthernetHelper.Ethernet
 
         bool SetToDHCPMode(EthernetAdapter adapter, string gateway, string dnsSearchOrder);
 
-        EthernetAdapter GetAdaptersByDescriptionChunk(string descriptionChunk);
+        EthernetAdapter GetAdapterByDescriptionChunk(string descriptionChunk);
 
         EthernetAdapter GetAdapterByDescription(string adapterDescription);
 
@@ -48,7 +48,7 @@ namespace Nordavo.EthernetHelper.Ethernet
         /// " index prefix, so a chunk such as "1:" can match by index. Dictionary order decides
         /// which match wins when several fit; null when none do.
         /// </summary>
-        public EthernetAdapter GetAdaptersByDescriptionChunk(string descriptionChunk)
+        public EthernetAdapter GetAdapterByDescriptionChunk(string descriptionChunk)
         {
             if (string.IsNullOrEmpty(descriptionChunk))
             {
@@ -136,7 +136,7 @@ namespace Nordavo.EthernetHelper.Ethernet
             for (int i = 0; i < attemptsCount; i++)
             {
                 Initialize();
-                adapter = GetAdaptersByDescriptionChunk(descriptionChunk);
+                adapter = GetAdapterByDescriptionChunk(descriptionChunk);
                 if (adapter != null)
                 {
                     break;
