@@ -108,7 +108,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                     ManagementBaseObject signalStrengthInfoStore = null;
                     while (enumerator.MoveNext())
                     {
-                        signalStrengthInfoStore = (ManagementBaseObject)enumerator.Current;
+                        signalStrengthInfoStore = enumerator.Current;
                     }
                     if (signalStrengthInfoStore != null)
                     {
@@ -372,7 +372,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                         newGateway["DefaultIPGateway"] = new[] { gateway };
                         newGateway["GatewayCostMetric"] = new[] { 1 };
                         newDNSServer["DNSServerSearchOrder"] = dnsSearchOrder.Split(',');
-                        var result = queryObj.InvokeMethod("EnableStatic", (object[])ipaddresses) as uint?;
+                        var result = queryObj.InvokeMethod("EnableStatic", ipaddresses) as uint?;
                         _log.Info("EnableStatic1 - " + result);
                         // A null result, meaning the return value was not a uint, also triggers
                         // one retry. The second result is only logged, and the method still
@@ -382,7 +382,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                             _randomIp = null;
                             ipaddresses[0][0] = GetRandomIP(ip.Split(',')[0]);
                             _log.Info("New IP - " + ipaddresses[0][0]);
-                            result = queryObj.InvokeMethod("EnableStatic", (object[])ipaddresses) as uint?;
+                            result = queryObj.InvokeMethod("EnableStatic", ipaddresses) as uint?;
                             _log.Info("EnableStatic2 - " + result);
                         }
                         // Gateway and DNS are applied after EnableStatic whether or not it
