@@ -31,14 +31,11 @@ namespace Nordavo.EthernetHelper
                 httpWebRequest.Timeout = 30000;
                 httpWebRequest.Method = "GET";
 
-                Encoding encoding = Encoding.UTF8;
                 using (var resp = (HttpWebResponse)httpWebRequest.GetResponse())
-                using (var sr = new System.IO.StreamReader(resp.GetResponseStream(), encoding))
+                using (var sr = new System.IO.StreamReader(resp.GetResponseStream(), Encoding.UTF8))
                 {
                     string htmlSrc = sr.ReadToEnd();
-                    bool b = htmlSrc.IndexOf("404 Not Found", StringComparison.OrdinalIgnoreCase) < 0;
-
-                    return b;
+                    return htmlSrc.IndexOf("404 Not Found", StringComparison.OrdinalIgnoreCase) < 0;
                 }
             }
             catch (Exception ex)

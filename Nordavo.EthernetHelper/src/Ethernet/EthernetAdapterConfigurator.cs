@@ -81,8 +81,7 @@ namespace Nordavo.EthernetHelper.Ethernet
             {
                 return Adapters[adapterDescription];
             }
-            var adapter = WaitForEthernetAdapter(adapterDescription, 3, 5000);
-            return adapter;
+            return WaitForEthernetAdapter(adapterDescription, 3, 5000);
         }
 
         public void ConfigurateAdapter(EthernetAdapter adapter, EthernetAdapterConfig adapterConfig)
