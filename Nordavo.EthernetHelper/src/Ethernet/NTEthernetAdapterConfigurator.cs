@@ -25,7 +25,7 @@ namespace Nordavo.EthernetHelper.Ethernet
         /// The last generated address; SetStaticIP clears it before each draw, so every call and
         /// its retry get a new address from the IP passed in.
         /// </summary>
-        private static string _ramdomIp;
+        private static string _randomIp;
 
         private readonly Random _randomGenerator = new Random();
 
@@ -108,7 +108,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                     ManagementBaseObject signalStrengthInfoStore = null;
                     while (enumerator.MoveNext())
                     {
-                        signalStrengthInfoStore = (ManagementBaseObject)enumerator.Current;
+                        signalStrengthInfoStore = enumerator.Current;
                     }
                     if (signalStrengthInfoStore != null)
                     {
@@ -215,7 +215,7 @@ namespace Nordavo.EthernetHelper.Ethernet
             Adapters.Clear();
             int index = 1;
             System.Collections.Generic.IList<string> wirelessAdaptersMACList = GetWirelessAdaptersMACList();
-            List<string> strings = new List<string>();
+            List<string> addedMacAddresses = new List<string>();
             try
             {
                 string queryString = "SELECT * FROM Win32_NetworkAdapter";
@@ -258,7 +258,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                                 }
                             }
                             // One entry per MAC; later adapters that share a MAC are skipped.
-                            if (strings.Contains(macAddress))
+                            if (addedMacAddresses.Contains(macAddress))
                             {
                                 continue;
                             }
@@ -291,7 +291,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                                             // is treated as false.
                                             adapter.DhcpEnabled = dhcpEnabled.GetValueOrDefault() && dhcpEnabled.HasValue;
                                             Adapters.Add(string.Format("{0}: {1}", index, description), adapter);
-                                            strings.Add(macAddress);
+                                            addedMacAddresses.Add(macAddress);
                                             _log.InfoFormat("MAC - {0}, {1}", macAddress, description);
                                             index++;
                                             break;
@@ -363,31 +363,31 @@ namespace Nordavo.EthernetHelper.Ethernet
                         ipaddresses[1] = ipaddresses[0].Select(address => subnet).ToArray();
 
                         // A new address for this call, and below a new one for the retry.
-                        _ramdomIp = null;
+                        _randomIp = null;
                         ipaddresses[0][0] = GetRandomIP(ipaddresses[0][0]);
                         _log.Info("New IP - " + ipaddresses[0][0]);
 
-                        ManagementBaseObject setIP = queryObj.GetMethodParameters("SetGateways");
+                        ManagementBaseObject newGateway = queryObj.GetMethodParameters("SetGateways");
                         ManagementBaseObject newDNSServer = queryObj.GetMethodParameters("SetDNSServerSearchOrder");
-                        setIP["DefaultIPGateway"] = new[] { gateway };
-                        setIP["GatewayCostMetric"] = new[] { 1 };
+                        newGateway["DefaultIPGateway"] = new[] { gateway };
+                        newGateway["GatewayCostMetric"] = new[] { 1 };
                         newDNSServer["DNSServerSearchOrder"] = dnsSearchOrder.Split(',');
-                        var result = queryObj.InvokeMethod("EnableStatic", (object[])ipaddresses) as uint?;
+                        var result = queryObj.InvokeMethod("EnableStatic", ipaddresses) as uint?;
                         _log.Info("EnableStatic1 - " + result);
                         // A null result, meaning the return value was not a uint, also triggers
                         // one retry. The second result is only logged, and the method still
                         // returns true.
                         if (result != 0 || result == null)
                         {
-                            _ramdomIp = null;
+                            _randomIp = null;
                             ipaddresses[0][0] = GetRandomIP(ip.Split(',')[0]);
                             _log.Info("New IP - " + ipaddresses[0][0]);
-                            result = queryObj.InvokeMethod("EnableStatic", (object[])ipaddresses) as uint?;
+                            result = queryObj.InvokeMethod("EnableStatic", ipaddresses) as uint?;
                             _log.Info("EnableStatic2 - " + result);
                         }
                         // Gateway and DNS are applied after EnableStatic whether or not it
                         // succeeded; their return objects are only logged.
-                        ManagementBaseObject resGWAY = queryObj.InvokeMethod("SetGateways", setIP, null);
+                        ManagementBaseObject resGWAY = queryObj.InvokeMethod("SetGateways", newGateway, null);
                         ManagementBaseObject resDNS = queryObj.InvokeMethod("SetDNSServerSearchOrder", newDNSServer, null);
                         _log.Info(resGWAY);
                         _log.Info(resDNS);
@@ -434,13 +434,13 @@ namespace Nordavo.EthernetHelper.Ethernet
                         var gatewayIP = (string[])queryObj["DefaultIPGateway"];
                         if (gatewayIP != null && gatewayIP.Length > 0)
                         {
-                            ManagementBaseObject gatewayMethod = queryObj.GetMethodParameters("EnableStatic");
-                            ManagementBaseObject setMethod = queryObj.GetMethodParameters("SetGateways");
+                            ManagementBaseObject enableStaticParams = queryObj.GetMethodParameters("EnableStatic");
+                            ManagementBaseObject newGateway = queryObj.GetMethodParameters("SetGateways");
                             // Only the last current gateway is kept, at cost metric 1.
-                            setMethod["DefaultIPGateway"] = new[] { gatewayIP[gatewayIP.Length - 1] };
-                            setMethod["GatewayCostMetric"] = new[] { 1 };
-                            queryObj.InvokeMethod("EnableStatic", gatewayMethod, null);
-                            queryObj.InvokeMethod("SetGateways", setMethod, null);
+                            newGateway["DefaultIPGateway"] = new[] { gatewayIP[gatewayIP.Length - 1] };
+                            newGateway["GatewayCostMetric"] = new[] { 1 };
+                            queryObj.InvokeMethod("EnableStatic", enableStaticParams, null);
+                            queryObj.InvokeMethod("SetGateways", newGateway, null);
                         }
 
                         newDNS["DNSServerSearchOrder"] = null;
@@ -461,7 +461,7 @@ namespace Nordavo.EthernetHelper.Ethernet
 
         private string GetRandomIP(string ip)
         {
-            if (string.IsNullOrEmpty(_ramdomIp))
+            if (string.IsNullOrEmpty(_randomIp))
             {
                 string[] parts = ip.Split('.');
                 if (parts.Length < 4)
@@ -479,9 +479,9 @@ namespace Nordavo.EthernetHelper.Ethernet
                     sb.AppendFormat("{0}.", parts[i]);
                 }
                 sb.Append(lastPart);
-                _ramdomIp = sb.ToString();
+                _randomIp = sb.ToString();
             }
-            return _ramdomIp;
+            return _randomIp;
         }
     }
 }
