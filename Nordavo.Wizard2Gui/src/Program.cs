@@ -126,7 +126,7 @@ namespace Nordavo.Wizard2Gui
                                           }
                                   };
 
-            // The connection type stays NotSet, so both dictionaries carry only a NotSet entry.
+            // The connection type stays Unknown, so both dictionaries carry only an Unknown entry.
             var connectionSettings = new Configurator.ConnectionSettings
                                          {
                                              AdapterSettingsDictionary = lanSettings,
