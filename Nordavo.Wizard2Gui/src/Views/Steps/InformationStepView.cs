@@ -168,19 +168,19 @@ namespace Nordavo.Wizard2Gui.Views.Steps
         {
             // The delegate is copied to a local first, so a handler removed after the null check
             // cannot leave a null to invoke.
-            var Print = InformationResultPrint;
-            if (Print != null)
+            var handler = InformationResultPrint;
+            if (handler != null)
             {
-                Print(this, EventArgs.Empty);
+                handler(this, EventArgs.Empty);
             }
         }
 
         public void InvokeSave()
         {
-            var Save = InformationResultSave;
-            if (Save != null)
+            var handler = InformationResultSave;
+            if (handler != null)
             {
-                Save(this, EventArgs.Empty);
+                handler(this, EventArgs.Empty);
             }
         }
         #endregion
