@@ -116,7 +116,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
                 _wifiKeyLabel.Visible =
                 _wifiKeyLabelText.Visible =
                 _wifiNameLabel.Visible =
-                _wifiNameLabelText.Visible = _encripLabel.Visible = _encripLabelText.Visible =
+                _wifiNameLabelText.Visible = _encryptionLabel.Visible = _encryptionLabelText.Visible =
                  value;
             }
         }
@@ -156,8 +156,8 @@ namespace Nordavo.Wizard2Gui.Views.Steps
 
         public string WifiEncription
         {
-            get { return _encripLabel.Text; }
-            set { _encripLabel.Text = value; }
+            get { return _encryptionLabel.Text; }
+            set { _encryptionLabel.Text = value; }
         }
 
 
@@ -254,7 +254,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             {
                 info.AppendFormat("Имя точки доступа (Wi-Fi): {0}{1}", _wifiNameLabel.Text, Environment.NewLine);
                 info.AppendFormat("Ключ для подключения к точке доступа (Wi-Fi): {0}{1}", _wifiKeyLabel.Text, Environment.NewLine);
-                info.AppendFormat("Тип шифрования: {0}{1}", _encripLabel.Text, Environment.NewLine);
+                info.AppendFormat("Тип шифрования: {0}{1}", _encryptionLabel.Text, Environment.NewLine);
 
             }
             return info.ToString();
@@ -317,8 +317,8 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             this._tvLabelText = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this._modemLabel = new System.Windows.Forms.Label();
-            this._encripLabelText = new System.Windows.Forms.Label();
-            this._encripLabel = new System.Windows.Forms.Label();
+            this._encryptionLabelText = new System.Windows.Forms.Label();
+            this._encryptionLabel = new System.Windows.Forms.Label();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.printDialog = new System.Windows.Forms.PrintDialog();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
@@ -360,8 +360,8 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             this._tableLayoutPanel.Controls.Add(this._tvLabelText, 0, 2);
             this._tableLayoutPanel.Controls.Add(this.label5, 0, 1);
             this._tableLayoutPanel.Controls.Add(this._modemLabel, 1, 0);
-            this._tableLayoutPanel.Controls.Add(this._encripLabelText, 0, 6);
-            this._tableLayoutPanel.Controls.Add(this._encripLabel, 1, 6);
+            this._tableLayoutPanel.Controls.Add(this._encryptionLabelText, 0, 6);
+            this._tableLayoutPanel.Controls.Add(this._encryptionLabel, 1, 6);
             this._tableLayoutPanel.Location = new System.Drawing.Point(21, 126);
             this._tableLayoutPanel.Margin = new System.Windows.Forms.Padding(0);
             this._tableLayoutPanel.Name = "_tableLayoutPanel";
@@ -567,29 +567,29 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             this._modemLabel.Text = "label8";
             this._modemLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // _encripLabelText
+            // _encryptionLabelText
             // 
-            this._encripLabelText.AutoSize = true;
-            this._encripLabelText.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._encripLabelText.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
-            this._encripLabelText.Location = new System.Drawing.Point(3, 189);
-            this._encripLabelText.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
-            this._encripLabelText.Name = "_encripLabelText";
-            this._encripLabelText.Size = new System.Drawing.Size(344, 17);
-            this._encripLabelText.TabIndex = 14;
-            this._encripLabelText.Text = "Тип шифрования:";
+            this._encryptionLabelText.AutoSize = true;
+            this._encryptionLabelText.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._encryptionLabelText.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
+            this._encryptionLabelText.Location = new System.Drawing.Point(3, 189);
+            this._encryptionLabelText.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
+            this._encryptionLabelText.Name = "_encryptionLabelText";
+            this._encryptionLabelText.Size = new System.Drawing.Size(344, 17);
+            this._encryptionLabelText.TabIndex = 14;
+            this._encryptionLabelText.Text = "Тип шифрования:";
             // 
-            // _encripLabel
+            // _encryptionLabel
             // 
-            this._encripLabel.AutoSize = true;
-            this._encripLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._encripLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
-            this._encripLabel.Location = new System.Drawing.Point(353, 189);
-            this._encripLabel.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
-            this._encripLabel.Name = "_encripLabel";
-            this._encripLabel.Size = new System.Drawing.Size(174, 17);
-            this._encripLabel.TabIndex = 15;
-            this._encripLabel.Text = "WPA1";
+            this._encryptionLabel.AutoSize = true;
+            this._encryptionLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._encryptionLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
+            this._encryptionLabel.Location = new System.Drawing.Point(353, 189);
+            this._encryptionLabel.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
+            this._encryptionLabel.Name = "_encryptionLabel";
+            this._encryptionLabel.Size = new System.Drawing.Size(174, 17);
+            this._encryptionLabel.TabIndex = 15;
+            this._encryptionLabel.Text = "WPA1";
             // 
             // printDialog
             // 
@@ -671,8 +671,8 @@ namespace Nordavo.Wizard2Gui.Views.Steps
         private TableLayoutPanel tableLayoutPanel1;
  private PictureBox _pictureBox;
  private Label _resultLabel;
-        private Label _encripLabelText;
-        private Label _encripLabel;
+        private Label _encryptionLabelText;
+        private Label _encryptionLabel;
         private System.Windows.Forms.Panel panel1;
         private LinkLabel _saveLinkLabel;
         private LinkLabel _printLinkLabel;
