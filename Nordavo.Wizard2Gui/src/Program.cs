@@ -161,28 +161,28 @@ namespace Nordavo.Wizard2Gui
 
             // The wizard presenter is resolved after the context and step presenters are set up,
             // so it sees them fully configured.
-            var contr = _unityContainer.Resolve<WizardEngine.Presenters.WizardPresenter>();
+            var wizardPresenter = _unityContainer.Resolve<WizardEngine.Presenters.WizardPresenter>();
 
             // "/eula" reaches the same singleton instance as the context variable, and makes the
             // licence step show.
             if (Array.Exists(args, s => s == "/eula"))
             {
-                var cont = _unityContainer.Resolve<WizardCore.ICustomWizardContext>();
-                cont.SkipEulaStep = false;
+                var wizardContext = _unityContainer.Resolve<WizardCore.ICustomWizardContext>();
+                wizardContext.SkipEulaStep = false;
             }
 
-            var wizardView = contr.View as WizardView;
+            var wizardView = wizardPresenter.View as WizardView;
             credentialsForm.FormParent = wizardView;
                  
             // "/d" switches to the rediagnostic mode and starts navigation at the licence step.
             if (Array.Exists(args, s => s == "/d"))
             {
                 context.CurrentMode = WizardEngine.WizardMode.RediagnosticExit;
-                contr.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("EulaStep"), WizardEngine.NavigateDirection.Backward);
+                wizardPresenter.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("EulaStep"), WizardEngine.NavigateDirection.Backward);
             }
             else
             {
-                contr.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("WelcomeInfoStep"), WizardEngine.NavigateDirection.Forward);
+                wizardPresenter.SetCurrentStep(_unityContainer.Resolve<WizardEngine.Presenters.StepPresenter>("WelcomeInfoStep"), WizardEngine.NavigateDirection.Forward);
             }
 
             SplashScreen.CloseForm();
