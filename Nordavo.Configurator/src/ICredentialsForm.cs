@@ -6,7 +6,7 @@ namespace Nordavo.Configurator
     {
         bool Disposing { get; }
         ModemSettings ModemSettings { get; }
-        void ShowDialog(ModemSettings connectionSettings);
+        void ShowDialog(ModemSettings modemSettings);
         bool ShowDialogResult { get; }
     }
 }

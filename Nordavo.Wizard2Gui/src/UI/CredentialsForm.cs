@@ -24,24 +24,24 @@ namespace Nordavo.Wizard2Gui.UI
 
         public bool ShowDialogResult { get; private set; }
 
-        public void ShowDialog(ModemSettings connectionSettings)
+        public void ShowDialog(ModemSettings modemSettings)
         {
             if (FormParent != null && FormParent.InvokeRequired)
             {
-                FormParent.Invoke((MethodInvoker)(() => ShowDialog(connectionSettings)));
+                FormParent.Invoke((MethodInvoker)(() => ShowDialog(modemSettings)));
                 return;
             }
 
-            ModemSettings = connectionSettings;
-            _loginTextBox.Text = connectionSettings.Login;
+            ModemSettings = modemSettings;
+            _loginTextBox.Text = modemSettings.Login;
             _passwordTextBox.Text = string.Empty;
             _loginTextBox.Select();
 
             ShowDialogResult = ShowDialog(FormParent) == DialogResult.OK;
             if (ShowDialogResult)
             {
-                connectionSettings.Login = _loginTextBox.Text;
-                connectionSettings.Password = _passwordTextBox.Text;
+                modemSettings.Login = _loginTextBox.Text;
+                modemSettings.Password = _passwordTextBox.Text;
             }
         }
     }
