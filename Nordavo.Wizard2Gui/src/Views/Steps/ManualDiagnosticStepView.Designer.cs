@@ -18,7 +18,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
         private void InitializeComponent()
         {
             this._successfullyRadioButton = new Nordavo.Wizard2Gui.UI.Controls.CustomRadioButton();
-            this._lanRadioButton = new Nordavo.Wizard2Gui.UI.Controls.CustomRadioButton();
+            this._failedRadioButton = new Nordavo.Wizard2Gui.UI.Controls.CustomRadioButton();
             this.genericBlockControl1 = new Nordavo.Wizard2Gui.UI.Controls.GenericBlockControl();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this._errorProvider)).BeginInit();
@@ -37,15 +37,15 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             this._successfullyRadioButton.Text = "Соединение с Интернет установлено";
             this._successfullyRadioButton.UseVisualStyleBackColor = true;
             // 
-            // _lanRadioButton
+            // _failedRadioButton
             // 
-            this._lanRadioButton.Font = new System.Drawing.Font("Calibri", 15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
-            this._lanRadioButton.Location = new System.Drawing.Point(13, 281);
-            this._lanRadioButton.Name = "_lanRadioButton";
-            this._lanRadioButton.Size = new System.Drawing.Size(313, 22);
-            this._lanRadioButton.TabIndex = 6;
-            this._lanRadioButton.Text = "Соединение с Интернет не установлено";
-            this._lanRadioButton.UseVisualStyleBackColor = true;
+            this._failedRadioButton.Font = new System.Drawing.Font("Calibri", 15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
+            this._failedRadioButton.Location = new System.Drawing.Point(13, 281);
+            this._failedRadioButton.Name = "_failedRadioButton";
+            this._failedRadioButton.Size = new System.Drawing.Size(313, 22);
+            this._failedRadioButton.TabIndex = 6;
+            this._failedRadioButton.Text = "Соединение с Интернет не установлено";
+            this._failedRadioButton.UseVisualStyleBackColor = true;
             // 
             // genericBlockControl1
             // 
@@ -70,7 +70,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             // ManualDiagnosticStepView
             // 
             this.Controls.Add(this.pictureBox1);
-            this.Controls.Add(this._lanRadioButton);
+            this.Controls.Add(this._failedRadioButton);
             this.Controls.Add(this._successfullyRadioButton);
             this.Controls.Add(this.genericBlockControl1);
             this.Name = "ManualDiagnosticStepView";
@@ -83,7 +83,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
         #endregion
 
         private Nordavo.Wizard2Gui.UI.Controls.CustomRadioButton _successfullyRadioButton;
-        private Nordavo.Wizard2Gui.UI.Controls.CustomRadioButton _lanRadioButton;
+        private Nordavo.Wizard2Gui.UI.Controls.CustomRadioButton _failedRadioButton;
         private Nordavo.Wizard2Gui.UI.Controls.GenericBlockControl genericBlockControl1;
         private System.Windows.Forms.PictureBox pictureBox1;
     }
