@@ -15,18 +15,14 @@ namespace Nordavo.Configurator
     internal class ZteHttpHelper : DisposedObject, IHttpHelper
     {
         private static readonly ILog _log = LogManager.GetLogger(typeof (ZteHttpHelper));
-        /// <summary>
-        /// Uses the nested Func below, whose type order is result first: it takes
-        /// ConnectionSettings and returns the HttpWebRequest.
-        /// </summary>
-        private readonly Func<HttpWebRequest, ConnectionSettings> _authorizationRequest;
+        private readonly Func<ConnectionSettings, HttpWebRequest> _authorizationRequest;
         private readonly Regex _authorizationRequireRegex;
         private readonly IMakeHttpRequest _iMakeHttpRequest;
         private readonly Regex _incorrectAuthorizationRegex;
         private ICredentialsForm _credentialsForm;
 
         public ZteHttpHelper(ConnectionSettings connectionSettings, ICredentialsForm credentialsForm,
-                             IMakeHttpRequest makeHttpRequest, Func<HttpWebRequest, ConnectionSettings> authorizationRequest,
+                             IMakeHttpRequest makeHttpRequest, Func<ConnectionSettings, HttpWebRequest> authorizationRequest,
                              Regex authorizationRequireRegex, Regex incorrectAuthorizationRegex)
         {
             // Only connectionSettings is checked here.
@@ -284,15 +280,5 @@ namespace Nordavo.Configurator
                 return base.IsDisposed;
             }
         }
-
-        #region Nested type: Func
-
-        /// <summary>
-        /// Inside this class this Func hides System.Func and puts the result type first, the
-        /// argument second.
-        /// </summary>
-        internal delegate R Func<R, in A>(A arg);
-
-        #endregion
     }
 }
