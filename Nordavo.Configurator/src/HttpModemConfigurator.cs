@@ -11,7 +11,7 @@ namespace Nordavo.Configurator
     public abstract class HttpModemConfigurator : DisposedObject, IDslConfigurator
     {
         protected static readonly ILog _log = LogManager.GetLogger(typeof(HttpModemConfigurator));
-        protected string firmwareVerion = string.Empty;
+        protected string firmwareVersion = string.Empty;
 
         
         
@@ -79,9 +79,9 @@ namespace Nordavo.Configurator
             report.AddOrChangeItem("ModemDetection", Status.Successfully);
             report.AddOrChangeItem("ModemAuthorization", Status.Successfully);
             
-            if (!string.IsNullOrEmpty(firmwareVerion))
+            if (!string.IsNullOrEmpty(firmwareVersion))
             {
-                report.AddOrChangeItem("Firmware", firmwareVerion);
+                report.AddOrChangeItem("Firmware", firmwareVersion);
             }
             return report;
         }

@@ -21,7 +21,7 @@ namespace Nordavo.Configurator
         /// Holds a default version until TestEthernet reads the real one from the device;
         /// GetModemState reports it only when it is non-empty.
         /// </summary>
-        protected string firmwareVerion = string.Empty;
+        protected string firmwareVersion = string.Empty;
 
         /// <summary>
         /// Handles all web-requests to device
@@ -139,9 +139,9 @@ namespace Nordavo.Configurator
             modemState.AddOrChangeItem("ModemDetection", Status.Successfully);
             modemState.AddOrChangeItem("ModemAuthorization", Status.Successfully);
             // Skipped when empty so the report has no blank firmware entry.
-            if (!string.IsNullOrEmpty(this.firmwareVerion))
+            if (!string.IsNullOrEmpty(this.firmwareVersion))
             {
-                modemState.AddOrChangeItem("Firmware", this.firmwareVerion);
+                modemState.AddOrChangeItem("Firmware", this.firmwareVersion);
             }
 
             return modemState;

@@ -92,7 +92,7 @@ namespace Nordavo.Configurator.CustomConfigurators
         {
             // Default reported version; TestEthernet overwrites it with the version found on the
             // device.
-            this.firmwareVerion = "5.37a4N_STK";
+            this.firmwareVersion = "5.37a4N_STK";
         }
 
         public void SetThreeGConfiguration(bool enable, string pin)
@@ -294,7 +294,7 @@ namespace Nordavo.Configurator.CustomConfigurators
             // Example: "Software Version: 5.26a4N_TT" gives firm "5.26a4N_TT" and num "5.26",
             // stored as 526.
             var match = _firmRegex.Match(response);
-            this.firmwareVerion = match.Groups["firm"].Value;
+            this.firmwareVersion = match.Groups["firm"].Value;
             _firmwareNumber = int.Parse(match.Groups["num"].Value.Replace(".", string.Empty));
         }
 
