@@ -472,17 +472,17 @@ namespace Nordavo.Configurator
             catch (ModemUnreachableException e)
             {
                 _log.Error(e.ToString());
-                SetMainDiagnosticParametrs(result, Status.Error, Status.Unknown, Status.Unknown, Status.Unknown, Status.Unknown);
+                SetMainDiagnosticParameters(result, Status.Error, Status.Unknown, Status.Unknown, Status.Unknown, Status.Unknown);
             }
             catch (ModemAuthorizationException e)
             {
                 _log.Error(e.ToString());
-                SetMainDiagnosticParametrs(result, Status.Successfully, Status.Error, Status.Unknown, Status.Unknown, Status.Unknown);
+                SetMainDiagnosticParameters(result, Status.Successfully, Status.Error, Status.Unknown, Status.Unknown, Status.Unknown);
             }
             catch (UnknownModemDetectedException e)
             {
                 _log.Error(e.ToString());
-                SetMainDiagnosticParametrs(result, Status.Successfully, Status.Successfully, Status.Error, Status.Unknown, Status.Unknown);
+                SetMainDiagnosticParameters(result, Status.Successfully, Status.Successfully, Status.Error, Status.Unknown, Status.Unknown);
             }
             result.AddOrChangeItem("ModemState\\Model", ModelName);
             result.AddOrChangeItem("ModemState\\Manufacturer", Manufacturer);
@@ -534,7 +534,7 @@ namespace Nordavo.Configurator
         /// <summary>
         /// Вспомогательный метод для Diagnostic()
         /// </summary>
-        protected virtual void SetMainDiagnosticParametrs(ReportBase result, Status con, Status auth, Status det, Status dsl, Status ppp)
+        protected virtual void SetMainDiagnosticParameters(ReportBase result, Status con, Status auth, Status det, Status dsl, Status ppp)
         {
 			result.AddOrChangeItem("ModemState\\ModemConnection", con);
 			result.AddOrChangeItem("ModemState\\ModemAuthorization", auth);

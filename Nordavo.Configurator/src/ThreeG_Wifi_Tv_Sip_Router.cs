@@ -125,9 +125,9 @@ namespace Nordavo.Configurator
             }
         }
 
-        protected override void SetMainDiagnosticParametrs(ReportBase result, Status con, Status auth, Status det, Status dsl, Status ppp)
+        protected override void SetMainDiagnosticParameters(ReportBase result, Status con, Status auth, Status det, Status dsl, Status ppp)
         {
-            base.SetMainDiagnosticParametrs(result, con, auth, det, dsl, ppp);
+            base.SetMainDiagnosticParameters(result, con, auth, det, dsl, ppp);
             // ThreeGConnection copies the ppp status that the base passes in.
             result.AddOrChangeItem("ThreeGState\\ThreeGConnection", ppp);
         }
