@@ -49,7 +49,7 @@ namespace Nordavo.WizardCore.Presenters
                 // Shows the XML name of the encryption value; a member without an XmlEnum
                 // attribute would make attributes[0] throw.
                 XmlEnumAttribute[] attributes = (XmlEnumAttribute[])wifiTvSipRouter.WifiConfigurationSettings.Encryption.GetType().GetField(wifiTvSipRouter.WifiConfigurationSettings.Encryption.ToString()).GetCustomAttributes(typeof(XmlEnumAttribute), true);
-                View.WifiEncription = attributes[0].Name;
+                View.WifiEncryption = attributes[0].Name;
 
             }
             else

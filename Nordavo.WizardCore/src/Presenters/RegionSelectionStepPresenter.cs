@@ -20,7 +20,7 @@ namespace Nordavo.WizardCore.Presenters
 
             if (e.Direction != NavigateDirection.Backward)
             {
-                View.SetAvailablRegions(WizardContext.Modems.RegionConfigsDictionary.Keys);
+                View.SetAvailableRegions(WizardContext.Modems.RegionConfigsDictionary.Keys);
                 // Preselect the previous top-level choice, using the parent because
                 // SelectedRegionConfig may already hold a sub-region.
                 if (WizardContext.CurrentConfig.SelectedRegionParentConfig != null &&

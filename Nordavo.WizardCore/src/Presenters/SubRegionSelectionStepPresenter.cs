@@ -30,7 +30,7 @@ namespace Nordavo.WizardCore.Presenters
             }
             if (e.Direction != NavigateDirection.Backward)
             {
-                View.SetAvailablRegions(WizardContext.CurrentConfig.SelectedRegionConfig.SubRegionsDictionary.Keys);
+                View.SetAvailableRegions(WizardContext.CurrentConfig.SelectedRegionConfig.SubRegionsDictionary.Keys);
                 // Preselect only when the current region name is itself one of the sub-region
                 // keys, as after returning to this step.
                 if (WizardContext.CurrentConfig.SelectedRegionConfig.SubRegionsDictionary

@@ -16,7 +16,7 @@ namespace Nordavo.WizardCore.Views
 
     string WifiName { get; set; }
     string WifiKey { get; set; }
-    string WifiEncription { get; set; }
+    string WifiEncryption { get; set; }
 
     /// <summary>
     /// These flags hide the TV, SIP and Wi-Fi sections for services that were not set up.

@@ -12,7 +12,7 @@ namespace Nordavo.WizardCore.Views
     /// <summary>
     /// Fills the list of region names the user can choose from.
     /// </summary>
-    void SetAvailablRegions(ICollection<string> regions);
+    void SetAvailableRegions(ICollection<string> regions);
     void SetRegionError(bool set);
   }
 }

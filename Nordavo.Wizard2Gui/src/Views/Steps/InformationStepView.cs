@@ -154,7 +154,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             }
         }
 
-        public string WifiEncription
+        public string WifiEncryption
         {
             get { return _encryptionLabel.Text; }
             set { _encryptionLabel.Text = value; }

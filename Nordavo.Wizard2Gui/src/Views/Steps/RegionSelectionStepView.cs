@@ -28,7 +28,7 @@ namespace Nordavo.Wizard2Gui.Views.Steps
             }
         }
 
-        public void SetAvailablRegions(ICollection<string> regions)
+        public void SetAvailableRegions(ICollection<string> regions)
         {
             _regionListBox.Items.Clear();
             foreach (string region in regions)
