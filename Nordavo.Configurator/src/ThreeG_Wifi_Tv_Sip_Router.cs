@@ -91,7 +91,7 @@ namespace Nordavo.Configurator
                 Status pppoeStatus = result.ContainsKey("PppoeState\\PppoeConnection")
                                          ? result.GetValue<Status>("PppoeState\\PppoeConnection")
                                          : Status.Unknown;
-                // A key that the base diagnostics did not record counts as Wait, so no cable
+                // A key that the base diagnostics did not record counts as Unknown, so no cable
                 // prompt is shown for it.
                 Status dslStatus = result.ContainsKey("ModemLineState\\DslConnection")
                                        ? result.GetValue<Status>("ModemLineState\\DslConnection")
