@@ -170,8 +170,7 @@ namespace Nordavo.WizardCore.Presenters
 
             View.SetStartDiagnosticControlVisibleState(true);
 
-            // Nothing in these files assigns _errorStepConfig, so the button is set only if it is
-            // assigned elsewhere.
+            // Only the reset above assigns _errorStepConfig, so the error scheme button stays unset.
             if (_errorStepConfig != null)
             {
                 View.InitErrorSchemeButton(_errorStepConfig);
