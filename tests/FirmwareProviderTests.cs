@@ -116,12 +116,12 @@ namespace Nordavo.Tests
         }
 
         [Fact]
-        public void StoppedServerRaisesFtpNowAvailableForTheUpdateStep()
+        public void StoppedServerRaisesFtpNotAvailableForTheUpdateStep()
         {
             var provider = new FtpFirmwareProvider("ftp://127.0.0.1:" + FtpServerFixture.FreePort() + "/", "firmware", "firmware",
                 FtpServerFixture.RetryTimeout, _ftp.NewFolder(), FtpServerFixture.Pattern);
 
-            Assert.Throws<FtpNowAvailableException>(() => provider.GetFirmwareList());
+            Assert.Throws<FtpNotAvailableException>(() => provider.GetFirmwareList());
         }
 
         [Fact]

@@ -77,7 +77,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
             {
                 firmwarePath = DownloadFirmware(filename);
             }
-            catch (FtpNowAvailableException)
+            catch (FtpNotAvailableException)
             {
                 return string.Empty;
             }
@@ -127,7 +127,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
             {
                 return GetFileList();
             }
-            catch (FtpNowAvailableException)
+            catch (FtpNotAvailableException)
             {
                 // Второй раз вызывается без перехвата исключения. Если исключение выбросится снова, оно будет пробрасываться вверх.
                 Thread.Sleep(_retryTimeout*1000);
@@ -154,7 +154,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
             catch (WebException ex)
             {
                 _log.Error(ex);
-                throw new FtpNowAvailableException(ex.Message, ex);
+                throw new FtpNotAvailableException(ex.Message, ex);
             }
             finally
             {
@@ -201,7 +201,7 @@ namespace Nordavo.Configurator.FirmwareUpdate
             catch (WebException ex)
             {
                 _log.Error(ex);
-                throw new FtpNowAvailableException(ex.Message, ex);
+                throw new FtpNotAvailableException(ex.Message, ex);
             }
             finally
             {

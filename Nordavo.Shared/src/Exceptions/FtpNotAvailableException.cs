@@ -8,18 +8,18 @@ namespace Nordavo.Shared.Exceptions
     /// serialization boundaries intact.
     /// </summary>
     [Serializable]
-    public class FtpNowAvailableException : Exception
+    public class FtpNotAvailableException : Exception
     {
-        public FtpNowAvailableException()
+        public FtpNotAvailableException()
         {
         }
 
-        public FtpNowAvailableException(string message)
+        public FtpNotAvailableException(string message)
             : base(message)
         {
         }
 
-        public FtpNowAvailableException(string message, Exception inner)
+        public FtpNotAvailableException(string message, Exception inner)
             : base(message, inner)
         {
         }
@@ -28,7 +28,7 @@ namespace Nordavo.Shared.Exceptions
         /// Required for [Serializable] exceptions so remoting or binary deserialization can rebuild
         /// the state.
         /// </summary>
-        protected FtpNowAvailableException(SerializationInfo info, StreamingContext context)
+        protected FtpNotAvailableException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
         }
