@@ -289,7 +289,7 @@ namespace Nordavo.EthernetHelper.Ethernet
                                             adapter.Dns = dnsServer;
                                             // True only when DHCPEnabled is present and true; null
                                             // is treated as false.
-                                            adapter.DhcpEnabled = dhcpEnabled.GetValueOrDefault() && dhcpEnabled.HasValue;
+                                            adapter.DhcpEnabled = dhcpEnabled == true;
                                             Adapters.Add(string.Format("{0}: {1}", index, description), adapter);
                                             addedMacAddresses.Add(macAddress);
                                             _log.InfoFormat("MAC - {0}, {1}", macAddress, description);
