@@ -80,7 +80,7 @@ namespace Nordavo.WizardCore.Presenters
             // once; Cancel stays true if either check failed.
             isInvalid = !_passwordRegex.IsMatch(View.Password);
             View.SetPasswordError(isInvalid);
-            e.Cancel = e.Cancel ? true : isInvalid;
+            e.Cancel = e.Cancel || isInvalid;
 
             // Values are stored even when validation cancels, so the modem info can hold rejected
             // input until the next attempt.
