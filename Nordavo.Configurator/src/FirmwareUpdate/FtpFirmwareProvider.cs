@@ -21,13 +21,13 @@ namespace Nordavo.Configurator.FirmwareUpdate
         private readonly string _serverPassword;
         private readonly string _serverUrl;
 
-        public FtpFirmwareProvider(string serverUrl, string serverLogin, string serverPassword, int retryTimeout, string downloadDestanation, string firmwareRegex)
+        public FtpFirmwareProvider(string serverUrl, string serverLogin, string serverPassword, int retryTimeout, string downloadDestination, string firmwareRegex)
         {
             _serverUrl = serverUrl;
             _serverLogin = serverLogin;
             _serverPassword = serverPassword;
             _retryTimeout = retryTimeout;
-            _downloadDestination = downloadDestanation;
+            _downloadDestination = downloadDestination;
             _firmVersionRegex = new Regex(firmwareRegex, RegexOptions.Compiled);
         }
 
