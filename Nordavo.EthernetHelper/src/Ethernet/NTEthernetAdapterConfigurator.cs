@@ -21,12 +21,6 @@ namespace Nordavo.EthernetHelper.Ethernet
 
         private static NTEthernetAdapterConfigurator _instance;
 
-        /// <summary>
-        /// The last generated address; SetStaticIP clears it before each draw, so every call and
-        /// its retry get a new address from the IP passed in.
-        /// </summary>
-        private static string _randomIp;
-
         private readonly Random _randomGenerator = new Random();
 
         private NTEthernetAdapterConfigurator()
@@ -363,7 +357,6 @@ namespace Nordavo.EthernetHelper.Ethernet
                         ipaddresses[1] = ipaddresses[0].Select(address => subnet).ToArray();
 
                         // A new address for this call, and below a new one for the retry.
-                        _randomIp = null;
                         ipaddresses[0][0] = GetRandomIP(ipaddresses[0][0]);
                         _log.Info("New IP - " + ipaddresses[0][0]);
 
@@ -379,7 +372,6 @@ namespace Nordavo.EthernetHelper.Ethernet
                         // returns true.
                         if (result != 0 || result == null)
                         {
-                            _randomIp = null;
                             ipaddresses[0][0] = GetRandomIP(ip.Split(',')[0]);
                             _log.Info("New IP - " + ipaddresses[0][0]);
                             result = queryObj.InvokeMethod("EnableStatic", ipaddresses) as uint?;
@@ -459,29 +451,28 @@ namespace Nordavo.EthernetHelper.Ethernet
             return false;
         }
 
+        /// <summary>
+        /// Draws a new address beside the IP passed in on every call.
+        /// </summary>
         private string GetRandomIP(string ip)
         {
-            if (string.IsNullOrEmpty(_randomIp))
+            string[] parts = ip.Split('.');
+            if (parts.Length < 4)
             {
-                string[] parts = ip.Split('.');
-                if (parts.Length < 4)
-                {
-                    throw new ArgumentException("ip incorrect");
-                }
-                int rnd = _randomGenerator.Next(1, 25);
-                int lastPart = int.Parse(parts[parts.Length - 1]);
-                // Counted down instead where counting up would pass 254.
-                lastPart = lastPart + rnd > 254 ? lastPart - rnd : lastPart + rnd;
-
-                var sb = new StringBuilder();
-                for (int i = 0; i < parts.Length - 1; i++)
-                {
-                    sb.AppendFormat("{0}.", parts[i]);
-                }
-                sb.Append(lastPart);
-                _randomIp = sb.ToString();
+                throw new ArgumentException("ip incorrect");
             }
-            return _randomIp;
+            int rnd = _randomGenerator.Next(1, 25);
+            int lastPart = int.Parse(parts[parts.Length - 1]);
+            // Counted down instead where counting up would pass 254.
+            lastPart = lastPart + rnd > 254 ? lastPart - rnd : lastPart + rnd;
+
+            var sb = new StringBuilder();
+            for (int i = 0; i < parts.Length - 1; i++)
+            {
+                sb.AppendFormat("{0}.", parts[i]);
+            }
+            sb.Append(lastPart);
+            return sb.ToString();
         }
     }
 }
